@@ -1,0 +1,5 @@
+public enum AN_Bool
+{
+    Yes = 0,
+    No = 1,
+}

@@ -1,0 +1,6 @@
+public enum AN_InAppType
+{
+    Consumable = 0,
+    NonConsumable = 1,
+    Subscription = 2,
+}
