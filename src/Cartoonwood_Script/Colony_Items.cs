@@ -127,7 +127,7 @@ public class Colony_Items : MonoBehaviour {
 
 	public void Update()
 	{
-		if(MainPublisher.me.GS == IxveRoData.GoldState.finish)
+		if(MainPublisher.me.GS == GameState.Play)
 		{
 			Possible_Check();	
 		}

@@ -693,7 +693,7 @@ public static class IxveRoData{
         return text;
     }
 
-    public static string GToS(decimal value, float StringSize) {
+    public static string GToS(decimal value, float StringSize = 9) {
         text = string.Empty;
         if (Language == 0) {//Hangle
             if (value >= 1E24M && (value % 1E28M / 1E24M >= 1))

@@ -174,7 +174,7 @@ public class Cartoonist : MonoBehaviour
 	// Update is called once per frame
 	public void Update()
 	{
-		if(MainPublisher.me.GS == GameState.Playing)
+		if(MainPublisher.me.GS == GameState.Play)
 		{
 			if(UnLock)
 			{

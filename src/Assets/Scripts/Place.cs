@@ -293,7 +293,7 @@ public class Place : MonoBehaviour {
     public void OnClick()
     {
 		
-		if (MainPublisher.me.GS == GameState.Active) // 게임 중일 때 터치.
+		if (MainPublisher.me.GS == GameState.Play) // 게임 중일 때 터치.
 				MainPublisher.me.Click ();
 		else if(MainPublisher.me.GS == GameState.Pause) // 자리 정리를 할 때 터치.
 		{

@@ -59,6 +59,12 @@ public class MiniClient : MonoBehaviour {
 
 	public void End()
 	{
+		Play = false;
+		Ending = true;
+		if(PlayerPrefs.GetInt ("Minigame_001") < final_score)
+			PlayerPrefs.SetInt ("Minigame_001", final_score);
+		final_score_label.text = string.Format("{0:N0}", final_score);
+		best_score_label.text = string.Format("{0:N0}", PlayerPrefs.GetInt("Minigame_001"));
 	}
 
 	public void FinalCount()

@@ -58,6 +58,7 @@ public class Minigame_BeerDrink : MonoBehaviour {
 		Player_Glass.value = hp/hp_max;
 		if (hp <= 0)
 		{
+			Clean_BTN.SetActive (true);
 		}
 	}
 

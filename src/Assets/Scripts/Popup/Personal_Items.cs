@@ -136,7 +136,7 @@ public class Personal_Items : MonoBehaviour {
 	}
 	public void Update()
 	{
-		if (MainPublisher.me.GS == GameState.Active) 
+		if (MainPublisher.me.GS == GameState.Play) 
 		{
 			Possible_Check();
 		}

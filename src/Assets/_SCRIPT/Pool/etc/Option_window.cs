@@ -1015,7 +1015,7 @@ public class Option_window : MonoBehaviour {
 		{
 			Waiting.SetActive(false);
 			Waiting.SetActive(true);
-			GameCenterSave.Instance.Data_Merge();
+			GoogleSavedGames.Instance.Data_Merge();
 		}
 	}
 
@@ -1031,7 +1031,7 @@ public class Option_window : MonoBehaviour {
 		{
 			Waiting.SetActive(false);
 			Waiting.SetActive(true);
-			GameCenterSave.Instance.Merged_Data_Load();
+			GoogleSavedGames.Instance.Merged_Data_Load();
 		}
 	}
 
@@ -1065,7 +1065,7 @@ public class Option_window : MonoBehaviour {
 	
 	public void Ftech()
 	{
-		GameCenterSave.Instance.Fetch();
+		GoogleSavedGames.Instance.Merged_Data_Load();
 	}
 
 }
