@@ -37,7 +37,7 @@ namespace UnityEngine
             foreach (var o in Objects.ToArray()) o.destroyed = true;
             Objects.Clear(); Behaviours.Clear(); ToDestroy.Clear();
             pendingLevel = null; Building = 0; LoadedScene = ""; QuitRequested = false; PointerTarget = null;
-            keysDown.Clear(); touches = new Touch[0]; later.Clear();
+            keysDown.Clear(); touches = new Touch[0]; later.Clear(); pointed.Clear();
             Time.timeScale = 1f; Time.time = 0f; Time.frameCount = 0;
             Random.InitState(seed);
             PlayerPrefs.Open(prefsFile);
@@ -70,7 +70,21 @@ namespace UnityEngine
         public static void LoadScene(string name) { Build(name, false); }
 
         public static void PressKey(KeyCode key) { keysDown.Add(key); }
-        public static void SetTouches(params Touch[] t) { touches = t; }
+        public static void AddTouch(Touch t) { touches = touches.Concat(new[] { t }).ToArray(); }
+
+        // Puts an object under the pointer: it gets a screen point of its own, where raycasts hit it.
+        static readonly List<GameObject> pointed = new List<GameObject>();
+        public static Vector2 PointAt(GameObject o)
+        {
+            PointerTarget = o;
+            if (!pointed.Contains(o)) pointed.Add(o);
+            return new Vector2(100 + 10 * pointed.IndexOf(o), 200);
+        }
+        internal static GameObject Under(Vector3 p)
+        {
+            int i = (int)Math.Round((p.x - 100) / 10);
+            return p.y == 200 && i >= 0 && i < pointed.Count ? pointed[i] : PointerTarget;
+        }
 
         // One frame of 1/30 s game time: Start, Update, invokes, coroutines, OnGUI, then destroys and level loads.
         public static void Step()
@@ -799,7 +813,7 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, out RaycastHit hit, float distance)
         {
             hit = new RaycastHit();
-            var t = Engine.PointerTarget;
+            var t = Engine.Under(ray.origin);
             if (!t || !t.activeInHierarchy) return false;
             hit.transform = t.transform;
             hit.point = t.transform.position;
