@@ -58,7 +58,13 @@ namespace UnityEngine
             int first = Behaviours.Count;
             try { build(); }
             finally { Building--; }
-            if (Building == 0) WakeAll(first);
+            if (Building == 0) { WakeAll(first); Flush(); }
+        }
+
+        static void Flush()
+        {
+            foreach (var o in ToDestroy.ToArray()) Object.DestroyNow(o);
+            ToDestroy.Clear();
         }
 
         internal static void WakeAll(int first)
@@ -105,8 +111,7 @@ namespace UnityEngine
                 if (b && b.started && b.isActiveAndEnabled) b.Call("LateUpdate");
             foreach (var b in Behaviours.ToArray())
                 if (b && b.started && b.isActiveAndEnabled) b.Call("OnGUI");
-            foreach (var o in ToDestroy.ToArray()) Object.DestroyNow(o);
-            ToDestroy.Clear();
+            Flush();
             keysDown.Clear(); touches = new Touch[0];
             if (pendingLevel != null) { var l = pendingLevel; pendingLevel = null; LoadScene(l); }
             PlayerPrefs.Save();
@@ -125,12 +130,6 @@ namespace UnityEngine
         }
 
         public static IEnumerable<GameObject> AllObjects() { return Objects.Where(o => o); }
-
-        public static GameObject Find(string path)
-        {
-            return Objects.FirstOrDefault(o => o && o.activeInHierarchy && (o.Path() == path || o.Path().EndsWith("/" + path)))
-                ?? Objects.FirstOrDefault(o => o && (o.Path() == path || o.Path().EndsWith("/" + path)));
-        }
     }
 
     public class Object
@@ -229,12 +228,12 @@ namespace UnityEngine
                 {
                     if (Engine.Building > 0) continue;
                     if (!b.awoken) b.Wake();
-                    else if (b.enabled_) b.Call("OnEnable");
+                    else if (b.enabled_) b.Live(true);
                 }
-                else if (b.awoken && b.enabled_)
+                else
                 {
                     b.StopAllCoroutines();
-                    b.Call("OnDisable");
+                    b.Live(false);
                 }
             }
         }
@@ -372,10 +371,10 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         class Timer { public string method; public float at; public float repeat; }
-        internal bool awoken, started;
+        internal bool awoken, started, live;
         readonly List<Timer> timers = new List<Timer>();
         readonly List<Coroutine> routines = new List<Coroutine>();
-        class Wait { public Coroutine c; public float until; public object inner; }
+        class Wait { public float until; public int frame; public object inner; }
         readonly Dictionary<Coroutine, Wait> waits = new Dictionary<Coroutine, Wait>();
 
         public override bool enabled
@@ -385,8 +384,7 @@ namespace UnityEngine
             {
                 if (enabled_ == value) return;
                 enabled_ = value;
-                if (!awoken || !gameObject.activeInHierarchy) return;
-                Call(value ? "OnEnable" : "OnDisable");
+                if (awoken && gameObject.activeInHierarchy) Live(value);
             }
         }
 
@@ -394,19 +392,34 @@ namespace UnityEngine
         {
             awoken = true;
             Call("Awake");
-            if (enabled_ && this && gameObject.activeInHierarchy) Call("OnEnable");
+            if (enabled_ && this && gameObject.activeInHierarchy) Live(true);
+        }
+
+        // OnEnable and OnDisable come in pairs.
+        internal void Live(bool on)
+        {
+            if (live == on) return;
+            live = on;
+            Call(on ? "OnEnable" : "OnDisable");
         }
 
         internal void Remove()
         {
-            if (awoken && enabled_ && gameObject.activeInHierarchy) Call("OnDisable");
+            Live(false);
             if (awoken) Call("OnDestroy");
             Engine.Behaviours.Remove(this);
             timers.Clear(); routines.Clear();
             destroyed = true;
         }
 
-        static MethodInfo Find(Type t, string method, int args)
+        static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
+        static MethodInfo Find(Type type, string method, int args)
+        {
+            MethodInfo found;
+            if (!methods.TryGetValue((type, method, args), out found)) methods[(type, method, args)] = found = Lookup(type, method, args);
+            return found;
+        }
+        static MethodInfo Lookup(Type t, string method, int args)
         {
             for (; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
@@ -473,7 +486,7 @@ namespace UnityEngine
             bool more = c.routine.MoveNext();
             if (!more || c.done) { c.done = true; routines.Remove(c); waits.Remove(c); return; }
             var y = c.routine.Current;
-            var w = new Wait { c = c, until = -1 };
+            var w = new Wait { until = -1, frame = Time.frameCount };
             if (y is WaitForSeconds ws) w.until = Time.time + ws.seconds;
             else if (y is Coroutine inner) w.inner = inner;
             else if (y is IEnumerator ie) w.inner = StartCoroutine(ie);
@@ -494,7 +507,7 @@ namespace UnityEngine
                 if (!this || c.done) continue;
                 Wait w;
                 if (!waits.TryGetValue(c, out w)) continue;
-                if (w.until >= 0 && Time.time + 1e-4f < w.until) continue;
+                if (w.frame == Time.frameCount || (w.until >= 0 && Time.time + 1e-4f < w.until)) continue;
                 if (w.inner is Coroutine ic && !ic.done) continue;
                 Advance(c);
             }
