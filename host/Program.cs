@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 
 public static class Host
@@ -36,12 +37,28 @@ public static class Host
             {
                 foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-                if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+                if (t.TypeInitializer != null) Rerun(t.TypeInitializer);
             }
         Engine.Print = print;
         Engine.Reset(prefsFile, seed);
         Scenes.Register();
         Engine.LoadScene(firstScene);
+    }
+
+    // ConstructorInfo.Invoke leaves a type initializer that already ran alone: call it from emitted code instead.
+    static readonly Dictionary<ConstructorInfo, Action> initializers = new Dictionary<ConstructorInfo, Action>();
+    static void Rerun(ConstructorInfo cctor)
+    {
+        Action run;
+        if (!initializers.TryGetValue(cctor, out run))
+        {
+            var m = new DynamicMethod("cctor", null, Type.EmptyTypes, cctor.Module, true);
+            var il = m.GetILGenerator();
+            il.Emit(OpCodes.Call, cctor);
+            il.Emit(OpCodes.Ret);
+            initializers[cctor] = run = (Action)m.CreateDelegate(typeof(Action));
+        }
+        run();
     }
 
     public static GameObject Find(string path)
