@@ -7,7 +7,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Reflection.Emit;
 using UnityEngine;
 
 public static class Host
@@ -35,9 +34,10 @@ public static class Host
         foreach (var asm in new[] { typeof(MainPublisher).Assembly, typeof(Engine).Assembly })
             foreach (var t in asm.GetTypes().Where(t => !t.IsGenericTypeDefinition))
             {
-                foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                var fields = t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                foreach (var f in fields)
                     if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-                if (t.TypeInitializer != null) Rerun(t.TypeInitializer);
+                if (t.TypeInitializer != null && !fields.Any(f => f.IsInitOnly)) Rerun(t.TypeInitializer);
             }
         Engine.Print = print;
         Engine.Reset(prefsFile, seed);
@@ -45,20 +45,15 @@ public static class Host
         Engine.LoadScene(firstScene);
     }
 
-    // ConstructorInfo.Invoke leaves a type initializer that already ran alone: call it from emitted code instead.
-    static readonly Dictionary<ConstructorInfo, Action> initializers = new Dictionary<ConstructorInfo, Action>();
+    // Runs a static constructor's body again (reflection's Invoke runs it only once per process). Types with
+    // readonly statics are left alone: compiled code may hold on to their first values.
     static void Rerun(ConstructorInfo cctor)
     {
-        Action run;
-        if (!initializers.TryGetValue(cctor, out run))
-        {
-            var m = new DynamicMethod("cctor", null, Type.EmptyTypes, cctor.Module, true);
-            var il = m.GetILGenerator();
-            il.Emit(OpCodes.Call, cctor);
-            il.Emit(OpCodes.Ret);
-            initializers[cctor] = run = (Action)m.CreateDelegate(typeof(Action));
-        }
-        run();
+        var dm = new System.Reflection.Emit.DynamicMethod("cctor", null, Type.EmptyTypes, cctor.Module, true);
+        var il = dm.GetILGenerator();
+        il.Emit(System.Reflection.Emit.OpCodes.Call, cctor);
+        il.Emit(System.Reflection.Emit.OpCodes.Ret);
+        dm.Invoke(null, null);
     }
 
     public static GameObject Find(string path)

@@ -42,13 +42,12 @@ public enum AN_ManifestPermission { WRITE_EXTERNAL_STORAGE }
 
 public class PermissionsManager : SA_Singleton<PermissionsManager>
 {
-    static readonly HashSet<AN_ManifestPermission> granted = new HashSet<AN_ManifestPermission>();
+    static HashSet<AN_ManifestPermission> granted = new HashSet<AN_ManifestPermission>();
     public static bool IsPermissionGranted(AN_ManifestPermission p) { return granted.Contains(p); }
     public void RequestPermissions(params AN_ManifestPermission[] ps)
     {
         foreach (var p in ps) { granted.Add(p); Engine.Print("Permission granted: " + p); }
     }
-    public static void Forget() { granted.Clear(); }
 }
 
 public static class SA_StatusBar
