@@ -34,14 +34,26 @@ public static class Host
         foreach (var asm in new[] { typeof(MainPublisher).Assembly, typeof(Engine).Assembly })
             foreach (var t in asm.GetTypes().Where(t => !t.IsGenericTypeDefinition))
             {
-                foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                var fields = t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                foreach (var f in fields)
                     if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-                if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+                if (t.TypeInitializer != null && !fields.Any(f => f.IsInitOnly)) Rerun(t.TypeInitializer);
             }
         Engine.Print = print;
         Engine.Reset(prefsFile, seed);
         Scenes.Register();
         Engine.LoadScene(firstScene);
+    }
+
+    // Runs a static constructor's body again (reflection's Invoke runs it only once per process). Types with
+    // readonly statics are left alone: compiled code may hold on to their first values.
+    static void Rerun(ConstructorInfo cctor)
+    {
+        var dm = new System.Reflection.Emit.DynamicMethod("cctor", null, Type.EmptyTypes, cctor.Module, true);
+        var il = dm.GetILGenerator();
+        il.Emit(System.Reflection.Emit.OpCodes.Call, cctor);
+        il.Emit(System.Reflection.Emit.OpCodes.Ret);
+        dm.Invoke(null, null);
     }
 
     public static GameObject Find(string path)
@@ -72,6 +84,13 @@ public static class Host
                 return;
             }
         Engine.Print("refused: " + o.Path() + " has no " + method + " with " + args.Length + " argument(s)");
+    }
+
+    static string Text(object v)
+    {
+        if (v is UnityEngine.Object u) return u == null ? "null" : u.name;
+        if (v is System.Collections.IEnumerable e && !(v is string)) return "[" + string.Join(", ", e.Cast<object>().Select(Text)) + "]";
+        return v == null ? "null" : Convert.ToString(v, CultureInfo.InvariantCulture);
     }
 
     public static void Execute(string line)
@@ -127,9 +146,21 @@ public static class Host
                     {
                         var l = go.GetComponent<UILabel>();
                         var tx = go.GetComponent<UnityEngine.UI.Text>();
-                        if (l == null && tx == null) continue;
-                        var s = l != null ? l.text : tx.text;
-                        if (filter == "" || go.Path().Contains(filter) || s.Contains(filter)) Engine.Print(go.Path() + " = " + s);
+                        var sa = go.GetComponent<SA_Label>();
+                        var s = l != null ? l.text : tx != null ? tx.text : sa != null ? sa.text : null;
+                        if (s != null && (filter == "" || go.Path().Contains(filter) || s.Contains(filter))) Engine.Print(go.Path() + " = " + s);
+                    }
+                    foreach (var g in GUI.Labels.Where(g => g.Contains(filter))) Engine.Print("GUI = " + g);
+                    break;
+                case "state": // state PATH [FIELD]: an object (active or not), its components and their public fields
+                    o = w.Length > 1 ? Engine.Find(w[1]) : null;
+                    if (o == null) { Engine.Print("refused: no object " + (w.Length > 1 ? w[1] : "")); return; }
+                    Engine.Print(o.Path() + (o.activeInHierarchy ? " active" : " inactive") + " at " + o.transform.position);
+                    foreach (var c in o.GetComponents<Component>().Skip(1))
+                    {
+                        Engine.Print("  " + c.GetType().Name + (c is Behaviour b && !b.enabled ? " (disabled)" : ""));
+                        foreach (var f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => w.Length < 3 || f.Name == w[2]))
+                            Engine.Print("    " + f.Name + " = " + Text(f.GetValue(c)));
                     }
                     break;
                 case "scene":

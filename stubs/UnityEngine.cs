@@ -37,7 +37,7 @@ namespace UnityEngine
             foreach (var o in Objects.ToArray()) o.destroyed = true;
             Objects.Clear(); Behaviours.Clear(); ToDestroy.Clear();
             pendingLevel = null; Building = 0; LoadedScene = ""; QuitRequested = false; PointerTarget = null;
-            keysDown.Clear(); touches = new Touch[0]; later.Clear(); pointed.Clear();
+            keysDown.Clear(); touches = new Touch[0]; later.Clear(); pointed.Clear(); GUI.Labels.Clear();
             Time.timeScale = 1f; Time.time = 0f; Time.frameCount = 0;
             Random.InitState(seed);
             PlayerPrefs.Open(prefsFile);
@@ -103,6 +103,7 @@ namespace UnityEngine
                 if (b) b.RunTimers();
             foreach (var b in Behaviours.ToArray())
                 if (b && b.started && b.isActiveAndEnabled) b.Call("LateUpdate");
+            GUI.Labels.Clear();
             foreach (var b in Behaviours.ToArray())
                 if (b && b.started && b.isActiveAndEnabled) b.Call("OnGUI");
             foreach (var o in ToDestroy.ToArray()) Object.DestroyNow(o);
@@ -822,9 +823,11 @@ namespace UnityEngine
         }
     }
 
+    // Keeps the labels drawn by OnGUI in the last frame, for the start to print.
     public static class GUI
     {
-        public static void Label(Rect r, string text) { }
+        public static readonly List<string> Labels = new List<string>();
+        public static void Label(Rect r, string text) { Labels.Add(text); }
         public static void DrawTexture(Rect r, Texture t) { }
     }
 
