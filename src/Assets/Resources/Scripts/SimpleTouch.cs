@@ -66,7 +66,7 @@ public class SimpleTouch : MonoBehaviour {
 				}
 			}
 		}
-		else if(Input.touchCount > 1)
+		if(Input.touchCount > 1)
 		{
 			if(Input.GetTouch(1).phase == TouchPhase.Began)
 			{
