@@ -27,7 +27,7 @@ public static partial class Scenes
             "Effects", 1, "Click_EF", 5, "effect_Basic", 5);
         gd.coins = Coins("coins", gd.gameObject); gd.crystals = Coins("crystals", gd.gameObject); gd.likes = Coins("likes", gd.gameObject);
         foreach (var c in gd.coins.Concat(gd.crystals).Concat(gd.likes)) c.gameObject.SetActive(false);
-        Build.Add<GoogleSavedGames>("GoogleSavedGames");
+        Build.Obj("GoogleSavedGames").AddComponent<GoogleSavedGames>().Screenshot = new Texture2D(4, 4) { name = "Screenshot" };
         if (!UM_Ad.me)
         {
             var um = Build.Obj("UltimateMobile");
