@@ -86,10 +86,10 @@ public static class Host
         Engine.Print("refused: " + o.Path() + " has no " + method + " with " + args.Length + " argument(s)");
     }
 
-    static string Text(object v)
+    static string Value(object v)
     {
         if (v is UnityEngine.Object u) return u == null ? "null" : u.name;
-        if (v is System.Collections.IEnumerable e && !(v is string)) return "[" + string.Join(", ", e.Cast<object>().Select(Text)) + "]";
+        if (v is System.Collections.IEnumerable e && !(v is string)) return "[" + string.Join(", ", e.Cast<object>().Select(Value)) + "]";
         return v == null ? "null" : Convert.ToString(v, CultureInfo.InvariantCulture);
     }
 
@@ -155,12 +155,12 @@ public static class Host
                 case "state": // state PATH [FIELD]: an object (active or not), its components and their public fields
                     o = w.Length > 1 ? Engine.Find(w[1]) : null;
                     if (o == null) { Engine.Print("refused: no object " + (w.Length > 1 ? w[1] : "")); return; }
-                    Engine.Print(o.Path() + (o.activeInHierarchy ? " active" : " inactive") + " at " + o.transform.position);
+                    Engine.Print(o.Path() + (o.activeInHierarchy ? " active" : " inactive") + " at " + o.transform.position + (o.transform.localEulerAngles == Vector3.zero ? "" : " turned " + o.transform.localEulerAngles));
                     foreach (var c in o.GetComponents<Component>().Skip(1))
                     {
                         Engine.Print("  " + c.GetType().Name + (c is Behaviour b && !b.enabled ? " (disabled)" : ""));
                         foreach (var f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => w.Length < 3 || f.Name == w[2]))
-                            Engine.Print("    " + f.Name + " = " + Text(f.GetValue(c)));
+                            Engine.Print("    " + f.Name + " = " + Value(f.GetValue(c)));
                     }
                     break;
                 case "scene":
