@@ -16,7 +16,8 @@ public static partial class Scenes
     }
 
     // What the title scene holds and keeps across scene loads (DontDestroyOnLoad in their own Awake, or here
-    // for the plug-ins' objects); a second copy destroys itself, as in Unity.
+    // for the plug-ins' objects); a second copy destroys itself, as in Unity. The other scenes that use them
+    // hold them too, so that each can also be started on its own.
     public static void Common()
     {
         var sm = Build.Add<SoundManager>("SoundManager");
@@ -136,6 +137,6 @@ public static partial class Scenes
         }
         Build.Fill(m, "Time_Count", 4);
         Off(m.Flash, m.warning, m.warning_sign);
-        foreach (var t in m.Time_Count) Off(t);
+        Off(m.Time_Count);
     }
 }

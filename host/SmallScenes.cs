@@ -62,7 +62,7 @@ public static partial class Scenes
     {
         var m = Build.Fill(Build.Add<MiniClient>("MiniClient"), "Time_Count", 4);
         Off(m.Flash);
-        foreach (var t in m.Time_Count) Off(t);
+        Off(m.Time_Count);
     }
 
     static void BeerDrink()
