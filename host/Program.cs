@@ -152,17 +152,6 @@ public static class Host
                     }
                     foreach (var g in GUI.Labels.Where(g => g.Contains(filter))) Engine.Print("GUI = " + g);
                     break;
-                case "state": // state PATH [FIELD]: an object (active or not), its components and their public fields
-                    o = w.Length > 1 ? Engine.Find(w[1]) : null;
-                    if (o == null) { Engine.Print("refused: no object " + (w.Length > 1 ? w[1] : "")); return; }
-                    Engine.Print(o.Path() + (o.activeInHierarchy ? " active" : " inactive") + " at " + o.transform.position + (o.transform.localEulerAngles == Vector3.zero ? "" : " turned " + o.transform.localEulerAngles));
-                    foreach (var c in o.GetComponents<Component>().Skip(1))
-                    {
-                        Engine.Print("  " + c.GetType().Name + (c is Behaviour b && !b.enabled ? " (disabled)" : ""));
-                        foreach (var f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => w.Length < 3 || f.Name == w[2]))
-                            Engine.Print("    " + f.Name + " = " + Value(f.GetValue(c)));
-                    }
-                    break;
                 case "scene":
                     if (w.Length < 2) { Engine.Print("refused: scene NAME"); return; }
                     Engine.LoadScene(w[1]);
