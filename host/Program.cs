@@ -41,6 +41,7 @@ public static class Host
             }
         Engine.Print = print;
         Engine.Reset(prefsFile, seed);
+        GooglePlaySavedGamesManager.Folder = prefsFile + ".snapshots";
         Scenes.Register();
         Engine.LoadScene(firstScene);
     }

@@ -93,8 +93,9 @@ public class GP_SnapshotConflict
 
 public class GooglePlaySavedGamesManager : SA_Singleton<GooglePlaySavedGamesManager>
 {
-    // Where the snapshots are kept: one file each, "Title", "Description", "timestamp", then the data in base 64.
-    public static string Folder = Path.Combine(Path.GetTempPath(), "cartoonwood-snapshots");
+    // Where the snapshots are kept (the start puts it beside the PlayerPrefs file): one file each, with the
+    // title, description, timestamp and the data in base 64 on four lines.
+    public static string Folder;
     public static event Action<GP_SpanshotLoadResult> ActionGameSaveResult = delegate { };
     public static event Action<GP_SpanshotLoadResult> ActionGameSaveLoaded = delegate { };
     public static event Action<GP_SnapshotConflict> ActionConflict = delegate { };
