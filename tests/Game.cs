@@ -43,5 +43,6 @@ public sealed class Game : IDisposable
     {
         Engine.Print = s => { };
         File.Delete(Prefs);
+        if (Directory.Exists(Prefs + ".snapshots")) Directory.Delete(Prefs + ".snapshots", true);
     }
 }
