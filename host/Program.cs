@@ -36,12 +36,22 @@ public static class Host
             {
                 foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-                if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+                if (t.TypeInitializer != null) Rerun(t.TypeInitializer);
             }
         Engine.Print = print;
         Engine.Reset(prefsFile, seed);
         Scenes.Register();
         Engine.LoadScene(firstScene);
+    }
+
+    // Runs a static initializer once more (ConstructorInfo.Invoke skips one that has already run).
+    static void Rerun(ConstructorInfo cctor)
+    {
+        var m = new System.Reflection.Emit.DynamicMethod("cctor", null, null, typeof(Host).Module, true);
+        var il = m.GetILGenerator();
+        il.Emit(System.Reflection.Emit.OpCodes.Call, cctor);
+        il.Emit(System.Reflection.Emit.OpCodes.Ret);
+        m.Invoke(null, null);
     }
 
     public static GameObject Find(string path)

@@ -7,6 +7,7 @@ public static partial class Scenes
     public static void Register()
     {
         Engine.Scenes["Splash"] = Splash;
+        MainScene.Register();
     }
 
     // What the title scene holds and keeps across scene loads (DontDestroyOnLoad in their own Awake, or here

@@ -64,7 +64,7 @@ namespace UnityEngine
         internal static void WakeAll(int first)
         {
             foreach (var b in Behaviours.Skip(first).ToArray())
-                if (b && b.gameObject.activeInHierarchy) b.Wake();
+                if (b && !b.awoken && b.gameObject.activeInHierarchy) b.Wake();
         }
 
         public static void LoadScene(string name) { Build(name, false); }
@@ -96,7 +96,7 @@ namespace UnityEngine
             var calls = later.ToArray(); later.Clear();
             foreach (var a in calls) a();
             foreach (var b in Behaviours.ToArray())
-                if (b && b.awoken && !b.started && b.isActiveAndEnabled) { b.started = true; b.Call("Start"); }
+                if (b && b.awoken && !b.started && b.Framed && b.isActiveAndEnabled) { b.started = true; b.Call("Start"); }
             foreach (var b in Behaviours.ToArray())
                 if (b && b.started && b.isActiveAndEnabled) b.Call("Update");
             foreach (var b in Behaviours.ToArray())
@@ -373,6 +373,9 @@ namespace UnityEngine
     {
         class Timer { public string method; public float at; public float repeat; }
         internal bool awoken, started;
+        // Whether the script has any per-frame message; those that have none are never started, so frames skip them.
+        bool? framed;
+        internal bool Framed { get { return framed ?? (framed = new[] { "Start", "Update", "LateUpdate", "OnGUI" }.Any(m => Find(GetType(), m, 0) != null)).Value; } }
         readonly List<Timer> timers = new List<Timer>();
         readonly List<Coroutine> routines = new List<Coroutine>();
         class Wait { public Coroutine c; public float until; public object inner; }
@@ -406,7 +409,14 @@ namespace UnityEngine
             destroyed = true;
         }
 
+        static readonly Dictionary<(Type, string, int), MethodInfo> found = new Dictionary<(Type, string, int), MethodInfo>();
         static MethodInfo Find(Type t, string method, int args)
+        {
+            MethodInfo m;
+            if (!found.TryGetValue((t, method, args), out m)) found[(t, method, args)] = m = Search(t, method, args);
+            return m;
+        }
+        static MethodInfo Search(Type t, string method, int args)
         {
             for (; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
@@ -482,6 +492,7 @@ namespace UnityEngine
 
         internal void RunTimers()
         {
+            if (timers.Count == 0 && routines.Count == 0) return;
             foreach (var t in timers.ToArray())
             {
                 if (!this) return;
