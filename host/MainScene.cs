@@ -177,6 +177,7 @@ public static class MainScene
         Into(opt.Waiting, opt.Wait_label);
         Hide(opt, "Drip_btn", "Reset_btn", "dalnenia_btn", "Help_btn", "Restore_btn", "Tutofin_Btn", "Save_Btn", "Load_Btn", "Login_forSave_Btn", "Login_forLoad_Btn");
 
+        Build.Obj("VideoAD", ui).AddComponent<VideoAD>();
         var dbm = Add<DB_Mode_Manager>("DB_Mode", mpo, false);
         Box(dbm.Seconds_label);
         var dbButton = Add<Relay>("BTN_DB_Mode", ui);
