@@ -34,24 +34,27 @@ public static class Host
         foreach (var asm in new[] { typeof(MainPublisher).Assembly, typeof(Engine).Assembly })
             foreach (var t in asm.GetTypes().Where(t => !t.IsGenericTypeDefinition))
             {
-                foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                var fields = t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                foreach (var f in fields)
                     if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-                if (t.TypeInitializer != null) Rerun(t.TypeInitializer);
+                if (t.TypeInitializer != null && !fields.Any(f => f.IsInitOnly)) Rerun(t.TypeInitializer);
             }
         Engine.Print = print;
         Engine.Reset(prefsFile, seed);
+        GooglePlaySavedGamesManager.Folder = prefsFile + ".snapshots";
         Scenes.Register();
         Engine.LoadScene(firstScene);
     }
 
-    // Runs a static initializer once more (ConstructorInfo.Invoke skips one that has already run).
+    // Runs a static constructor's body again (reflection's Invoke runs it only once per process). Types with
+    // readonly statics are left alone: compiled code may hold on to their first values.
     static void Rerun(ConstructorInfo cctor)
     {
-        var m = new System.Reflection.Emit.DynamicMethod("cctor", null, null, typeof(Host).Module, true);
-        var il = m.GetILGenerator();
+        var dm = new System.Reflection.Emit.DynamicMethod("cctor", null, Type.EmptyTypes, cctor.Module, true);
+        var il = dm.GetILGenerator();
         il.Emit(System.Reflection.Emit.OpCodes.Call, cctor);
         il.Emit(System.Reflection.Emit.OpCodes.Ret);
-        m.Invoke(null, null);
+        dm.Invoke(null, null);
     }
 
     public static GameObject Find(string path)
@@ -82,6 +85,13 @@ public static class Host
                 return;
             }
         Engine.Print("refused: " + o.Path() + " has no " + method + " with " + args.Length + " argument(s)");
+    }
+
+    static string Value(object v)
+    {
+        if (v is UnityEngine.Object u) return u == null ? "null" : u.name;
+        if (v is System.Collections.IEnumerable e && !(v is string)) return "[" + string.Join(", ", e.Cast<object>().Select(Value)) + "]";
+        return v == null ? "null" : Convert.ToString(v, CultureInfo.InvariantCulture);
     }
 
     public static void Execute(string line)
@@ -137,10 +147,11 @@ public static class Host
                     {
                         var l = go.GetComponent<UILabel>();
                         var tx = go.GetComponent<UnityEngine.UI.Text>();
-                        if (l == null && tx == null) continue;
-                        var s = l != null ? l.text : tx.text;
-                        if (filter == "" || go.Path().Contains(filter) || s.Contains(filter)) Engine.Print(go.Path() + " = " + s);
+                        var sa = go.GetComponent<SA_Label>();
+                        var s = l != null ? l.text : tx != null ? tx.text : sa != null ? sa.text : null;
+                        if (s != null && (filter == "" || go.Path().Contains(filter) || s.Contains(filter))) Engine.Print(go.Path() + " = " + s);
                     }
+                    foreach (var g in GUI.Labels.Where(g => g.Contains(filter))) Engine.Print("GUI = " + g);
                     break;
                 case "scene":
                     if (w.Length < 2) { Engine.Print("refused: scene NAME"); return; }

@@ -37,7 +37,7 @@ namespace UnityEngine
             foreach (var o in Objects.ToArray()) o.destroyed = true;
             Objects.Clear(); Behaviours.Clear(); ToDestroy.Clear();
             pendingLevel = null; Building = 0; LoadedScene = ""; QuitRequested = false; PointerTarget = null;
-            keysDown.Clear(); touches = new Touch[0]; later.Clear(); pointed.Clear();
+            keysDown.Clear(); touches = new Touch[0]; later.Clear(); pointed.Clear(); GUI.Labels.Clear();
             Time.timeScale = 1f; Time.time = 0f; Time.frameCount = 0;
             Random.InitState(seed);
             PlayerPrefs.Open(prefsFile);
@@ -58,7 +58,13 @@ namespace UnityEngine
             int first = Behaviours.Count;
             try { build(); }
             finally { Building--; }
-            if (Building == 0) WakeAll(first);
+            if (Building == 0) { WakeAll(first); Flush(); }
+        }
+
+        static void Flush()
+        {
+            foreach (var o in ToDestroy.ToArray()) Object.DestroyNow(o);
+            ToDestroy.Clear();
         }
 
         internal static void WakeAll(int first)
@@ -103,10 +109,10 @@ namespace UnityEngine
                 if (b) b.RunTimers();
             foreach (var b in Behaviours.ToArray())
                 if (b && b.started && b.isActiveAndEnabled) b.Call("LateUpdate");
+            GUI.Labels.Clear();
             foreach (var b in Behaviours.ToArray())
                 if (b && b.started && b.isActiveAndEnabled) b.Call("OnGUI");
-            foreach (var o in ToDestroy.ToArray()) Object.DestroyNow(o);
-            ToDestroy.Clear();
+            Flush();
             keysDown.Clear(); touches = new Touch[0];
             if (pendingLevel != null) { var l = pendingLevel; pendingLevel = null; LoadScene(l); }
             PlayerPrefs.Save();
@@ -125,12 +131,6 @@ namespace UnityEngine
         }
 
         public static IEnumerable<GameObject> AllObjects() { return Objects.Where(o => o); }
-
-        public static GameObject Find(string path)
-        {
-            return Objects.FirstOrDefault(o => o && o.activeInHierarchy && (o.Path() == path || o.Path().EndsWith("/" + path)))
-                ?? Objects.FirstOrDefault(o => o && (o.Path() == path || o.Path().EndsWith("/" + path)));
-        }
     }
 
     public class Object
@@ -229,12 +229,12 @@ namespace UnityEngine
                 {
                     if (Engine.Building > 0) continue;
                     if (!b.awoken) b.Wake();
-                    else if (b.enabled_) b.Call("OnEnable");
+                    else if (b.enabled_) b.Live(true);
                 }
-                else if (b.awoken && b.enabled_)
+                else
                 {
                     b.StopAllCoroutines();
-                    b.Call("OnDisable");
+                    b.Live(false);
                 }
             }
         }
@@ -372,13 +372,10 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         class Timer { public string method; public float at; public float repeat; }
-        internal bool awoken, started;
-        // Whether the script has any per-frame message; those that have none are never started, so frames skip them.
-        bool? framed;
-        internal bool Framed { get { return framed ?? (framed = new[] { "Start", "Update", "LateUpdate", "OnGUI" }.Any(m => Find(GetType(), m, 0) != null)).Value; } }
+        internal bool awoken, started, live;
         readonly List<Timer> timers = new List<Timer>();
         readonly List<Coroutine> routines = new List<Coroutine>();
-        class Wait { public Coroutine c; public float until; public object inner; }
+        class Wait { public float until; public int frame; public object inner; }
         readonly Dictionary<Coroutine, Wait> waits = new Dictionary<Coroutine, Wait>();
 
         public override bool enabled
@@ -388,8 +385,7 @@ namespace UnityEngine
             {
                 if (enabled_ == value) return;
                 enabled_ = value;
-                if (!awoken || !gameObject.activeInHierarchy) return;
-                Call(value ? "OnEnable" : "OnDisable");
+                if (awoken && gameObject.activeInHierarchy) Live(value);
             }
         }
 
@@ -397,26 +393,34 @@ namespace UnityEngine
         {
             awoken = true;
             Call("Awake");
-            if (enabled_ && this && gameObject.activeInHierarchy) Call("OnEnable");
+            if (enabled_ && this && gameObject.activeInHierarchy) Live(true);
+        }
+
+        // OnEnable and OnDisable come in pairs.
+        internal void Live(bool on)
+        {
+            if (live == on) return;
+            live = on;
+            Call(on ? "OnEnable" : "OnDisable");
         }
 
         internal void Remove()
         {
-            if (awoken && enabled_ && gameObject.activeInHierarchy) Call("OnDisable");
+            Live(false);
             if (awoken) Call("OnDestroy");
             Engine.Behaviours.Remove(this);
             timers.Clear(); routines.Clear();
             destroyed = true;
         }
 
-        static readonly Dictionary<(Type, string, int), MethodInfo> found = new Dictionary<(Type, string, int), MethodInfo>();
-        static MethodInfo Find(Type t, string method, int args)
+        static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
+        static MethodInfo Find(Type type, string method, int args)
         {
-            MethodInfo m;
-            if (!found.TryGetValue((t, method, args), out m)) found[(t, method, args)] = m = Search(t, method, args);
-            return m;
+            MethodInfo found;
+            if (!methods.TryGetValue((type, method, args), out found)) methods[(type, method, args)] = found = Lookup(type, method, args);
+            return found;
         }
-        static MethodInfo Search(Type t, string method, int args)
+        static MethodInfo Lookup(Type t, string method, int args)
         {
             for (; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
@@ -483,12 +487,16 @@ namespace UnityEngine
             bool more = c.routine.MoveNext();
             if (!more || c.done) { c.done = true; routines.Remove(c); waits.Remove(c); return; }
             var y = c.routine.Current;
-            var w = new Wait { c = c, until = -1 };
+            var w = new Wait { until = -1, frame = Time.frameCount };
             if (y is WaitForSeconds ws) w.until = Time.time + ws.seconds;
             else if (y is Coroutine inner) w.inner = inner;
             else if (y is IEnumerator ie) w.inner = StartCoroutine(ie);
             waits[c] = w;
         }
+
+        // Whether the script has any per-frame message; those that have none are never started, so frames skip them.
+        bool? framed;
+        internal bool Framed { get { return framed ?? (framed = new[] { "Start", "Update", "LateUpdate", "OnGUI" }.Any(m => Find(GetType(), m, 0) != null)).Value; } }
 
         internal void RunTimers()
         {
@@ -505,7 +513,7 @@ namespace UnityEngine
                 if (!this || c.done) continue;
                 Wait w;
                 if (!waits.TryGetValue(c, out w)) continue;
-                if (w.until >= 0 && Time.time + 1e-4f < w.until) continue;
+                if (w.frame == Time.frameCount || (w.until >= 0 && Time.time + 1e-4f < w.until)) continue;
                 if (w.inner is Coroutine ic && !ic.done) continue;
                 Advance(c);
             }
@@ -833,9 +841,11 @@ namespace UnityEngine
         }
     }
 
+    // Keeps the labels drawn by OnGUI in the last frame, for the start to print.
     public static class GUI
     {
-        public static void Label(Rect r, string text) { }
+        public static readonly List<string> Labels = new List<string>();
+        public static void Label(Rect r, string text) { Labels.Add(text); }
         public static void DrawTexture(Rect r, Texture t) { }
     }
 
