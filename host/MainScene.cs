@@ -69,7 +69,7 @@ public static class MainScene
         var s = Add<Scenario>(name, parent);
         var m = finish.Split(' ');
         s.SpeakerNumber = new[] { speaker };
-        s.ShowItem_Number = new[] { tutorial && speaker == 0 ? 1 : 0 };
+        s.ShowItem_Number = new[] { tutorial ? 1 : 0 };
         s.SpeakerAction = new[] { tutorial ? SpeakerAction.Normal : SpeakerAction.Suprise };
         s.FinishEventMethod = m[0];
         s.FinishEventMethod_2 = m.Length > 1 ? m[1] : "";
