@@ -25,7 +25,7 @@ public static class MainScene
         "UnLock Personal_Item_Open", "UnLock Personal_Desk_Open", "UnLock Personal_Chair_Open", "GoFurnitureAndOpen",
         "GoFurniture_Ground", "UnLock Personal_Figure_Open", "UnLock GoQuest", "UnLock GoFurniture", "UnLock GoPlace",
         "UnLock SecendPerson", "UnLock GoFurniture", "UnLock Personal_Item_Open", "UnLock GoCountry", "UnLock ReviewOpen",
-        "GoQuest", "GoCountry", "ReviewOpen", "GoFurniture" };
+        "GoQuest DunGeon999Down", "GoCountry BonksikDown", "ReviewOpen WeddingrunDown", "GoFurniture GoyangDown" };
 
     static T Add<T>(string name, GameObject parent, bool active = true) where T : Component { return Build.Add<T>(name, parent, active); }
     static T[] Many<T>(int n, Func<int, T> make) { return Enumerable.Range(0, n).Select(make).ToArray(); }
