@@ -13,6 +13,7 @@ public static partial class Scenes
         Engine.Scenes["Ending"] = Engine.Scenes["Ending_JP"] = Ending;
         Engine.Scenes["Minigame_1"] = SignGame;
         RegisterSmall();
+        MainScene.Register();
     }
 
     // What the title scene holds and keeps across scene loads (DontDestroyOnLoad in their own Awake, or here

@@ -70,7 +70,7 @@ namespace UnityEngine
         internal static void WakeAll(int first)
         {
             foreach (var b in Behaviours.Skip(first).ToArray())
-                if (b && b.gameObject.activeInHierarchy) b.Wake();
+                if (b && !b.awoken && b.gameObject.activeInHierarchy) b.Wake();
         }
 
         public static void LoadScene(string name) { Build(name, false); }
@@ -102,7 +102,7 @@ namespace UnityEngine
             var calls = later.ToArray(); later.Clear();
             foreach (var a in calls) a();
             foreach (var b in Behaviours.ToArray())
-                if (b && b.awoken && !b.started && b.isActiveAndEnabled) { b.started = true; b.Call("Start"); }
+                if (b && b.awoken && !b.started && b.Framed && b.isActiveAndEnabled) { b.started = true; b.Call("Start"); }
             foreach (var b in Behaviours.ToArray())
                 if (b && b.started && b.isActiveAndEnabled) b.Call("Update");
             foreach (var b in Behaviours.ToArray())
@@ -494,8 +494,13 @@ namespace UnityEngine
             waits[c] = w;
         }
 
+        // Whether the script has any per-frame message; those that have none are never started, so frames skip them.
+        bool? framed;
+        internal bool Framed { get { return framed ?? (framed = new[] { "Start", "Update", "LateUpdate", "OnGUI" }.Any(m => Find(GetType(), m, 0) != null)).Value; } }
+
         internal void RunTimers()
         {
+            if (timers.Count == 0 && routines.Count == 0) return;
             foreach (var t in timers.ToArray())
             {
                 if (!this) return;
