@@ -741,6 +741,7 @@ public class MainPublisher : MonoBehaviour {
 		else if(Number > 20)
 		{
             Event_Number = 0;
+            Event_Count = 0;
             Sale();
         }
 

@@ -283,7 +283,7 @@ public class Colony_Items : MonoBehaviour {
 		}
 		else 
 		{
-			if(MainPublisher.me.Honor < NeedHonor)
+			if(MainPublisher.me.Honor < NeedHonor + 1)
 			{
 				MainPublisher.me.NeedHonor = NeedHonor;
 				MainPublisher.me.Open_HonorNeed();

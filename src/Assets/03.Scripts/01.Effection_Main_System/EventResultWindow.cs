@@ -424,7 +424,9 @@ public class EventResultWindow : MonoBehaviour {
 				MainPublisher.me.Selected_Person_Number = 100;
 				switch(MainPublisher.me.Event_Item_Category) {
 				case 1:
+					MainPublisher.me.GS = GameState.Pause;
 					MainPublisher.me.Place[MainPublisher.me.Event_Place].OnClick();
+					MainPublisher.me.GS = GameState.Play;
 					MainPublisher.me.Furniture_Have_Quantoty[MainPublisher.me.Event_Item_Number]--;
 					MainPublisher.me.Furniture_Possible_Quantoty[MainPublisher.me.Event_Item_Number]--;
 					if(MainPublisher.me.Furniture_Have_Quantoty[MainPublisher.me.Event_Item_Number] < 0) MainPublisher.me.Furniture_Have_Quantoty[MainPublisher.me.Event_Item_Number] = 0;
