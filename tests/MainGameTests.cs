@@ -393,13 +393,13 @@ public class MainGameTests : IDisposable
         Assert.Equal(5001, MP.Gold);
     }
 
-    // Colony refusals: short of likes asks for the likes needed, short of gold asks for gold; a country stays
-    // locked until all ten companies are bought.
+    // Colony refusals: short of likes (even at the need itself: the label shows one less) asks for the likes
+    // needed, short of gold asks for gold; a country stays locked until all ten companies are bought.
     [Fact]
     public void Colony_refuses_without_likes_gold_or_companies()
     {
         Hire();
-        MP.Honor = 99999;
+        MP.Honor = 100000;
         MP.GetGold(1e24m);
         game.Run("tap MainPublisher AllUnlock", "tap Tab_4", "wait", "tap Company_1 Buy");
         Assert.True(MP.popup_HonorNeed.activeSelf);
@@ -540,7 +540,8 @@ public class MainGameTests : IDisposable
     }
 
     // J15: full HP opens the fever event; it counts down 10 s and ends by itself into its result, which closes by
-    // itself 10 s later into the fever. Events over 20 open the sale popup, whose item is bought in place.
+    // itself 10 s later into the fever. Events over 20 open the sale popup, whose item is bought in place, and
+    // start the idle-chat count anew.
     [Fact]
     public void Events_count_down_into_results_and_sales()
     {
@@ -557,9 +558,11 @@ public class MainGameTests : IDisposable
         Assert.False(On(MP.eventResult));
 
         MP.GetGold(1e27m);
+        MP.Event_Count = 90;
         game.Run("tap MainPublisher EventStart 21");
         var item = MP.popup_sale.item;
         Assert.True(On(item));
+        Assert.Equal(0, MP.Event_Count);
         decimal gold = MP.Gold, price = item.Price;
         Assert.Equal(IxveRoData.Price_Per_Personal_Item[item.Category_Number, item.Item_Number], price);
         game.Run("tap Sale_Item Buy");
@@ -612,28 +615,30 @@ public class MainGameTests : IDisposable
         Assert.Equal(1 + crystals, MP.Crystal);
     }
 
-    // Bad events and shields: the thief takes the best furniture (a wall piece here, with its +1 tap speed) unless
+    // Bad events and shields: the thief takes the best furniture (a placed floor piece here, with its +1 work speed) unless
     // the thief shield holds (12 of 12 always does); the fire burns 20% of the gold unless the fire shield holds.
     [Theory]
     [InlineData(0)]
     [InlineData(12)]
     public void Thief_and_fire_are_stopped_by_shields(int shield)
     {
-        Hire("tap MainPublisher AllUnlock", "tap Tab_2", "tap Tab_WallFurniture");
-        MP.GetGold(100000);
-        game.Run("wait", "tap WallFurniture_01 Buy", "tap Wall_00_0");
-        Assert.Equal(1f, MP.ClickSpeed);
+        Hire("tap MainPublisher AllUnlock", "tap Tab_2", "tap Tab_Furniture");
+        MP.GetGold(1e9m);
+        game.Run("wait", "tap Furniture_01 Buy", "tap Place_01", "tap MainPublisher Direction_Left");
+        Assert.Equal(1f, MP.WorkSpeed);
         MP.Thief_shield = MP.Fire_shield = shield;
         OpenEvent("tap eventPopup EventSetting 1", "tap eventPopup EventEnd");
-        Assert.Equal(shield > 0 ? "Event_001_Result_B_Text_D" : "Event_001_Result_B_Text_F[ffde43]Furniture_Wall_001[-]Event_001_Result_B_Text_B",
+        Assert.Equal(shield > 0 ? "Event_001_Result_B_Text_D" : "Event_001_Result_B_Text_F[ffde43]Furniture_001[-]Event_001_Result_B_Text_B",
             MP.eventResult.result_Text.text);
+        decimal gold = MP.Gold;
         game.Run("tap eventResult End");
-        Assert.Equal(shield > 0 ? 1 : 0, MP.Furniture_Wall_Have_Quantoty[1]);
-        Assert.Equal(shield > 0, MP.Wall[0].Obj.gameObject.activeSelf);
-        Assert.Equal(shield > 0 ? 1f : 0f, MP.ClickSpeed);
-        Assert.Equal(0, MP.Furniture_Wall_Possible_Quantoty[1]);
+        Assert.Equal(shield > 0 ? 1 : 0, MP.Furniture_Have_Quantoty[1]);
+        Assert.Equal(shield == 0, MP.Place[1].Empty);
+        Assert.Equal(shield > 0 ? 1f : 0f, MP.WorkSpeed);
+        Assert.Equal(0, MP.Furniture_Possible_Quantoty[1]);
+        Assert.Equal(GameState.Play, MP.GS);
         OpenEvent("tap eventPopup EventSetting 8", "tap eventPopup EventEnd", "tap eventResult End");
-        Assert.Equal(shield > 0 ? 5001 : 5001 * 0.8m, MP.Gold);
+        Assert.Equal(shield > 0 ? gold : gold * 0.8m, MP.Gold);
     }
 
     // Food results by rank: 1 a fever of the base 10 s, 2 twice as long, 3 DPS x 10,000 in gold, 4 half the gold
