@@ -11,7 +11,6 @@ public enum GPConnectionState { STATE_UNCONFIGURED, STATE_DISCONNECTED, STATE_CO
 public class GooglePlayConnectionResult
 {
     public int code;
-    public bool IsSuccess { get { return code == 0; } }
 }
 
 public class GooglePlayConnection : SA_Singleton<GooglePlayConnection>
@@ -68,7 +67,6 @@ public class GP_SnapshotMeta
     public string Title = "";
     public string Description = "";
     public long LastModifiedTimestamp;
-    public long TotalPlayedTime;
 }
 
 public class GP_Snapshot
@@ -122,7 +120,7 @@ public class GooglePlaySavedGamesManager : SA_Singleton<GooglePlaySavedGamesMana
     public void CreateNewSnapshot(string name, string description, Texture2D image, byte[] data, long playedTime)
     {
         var s = new GP_Snapshot { bytes = data };
-        s.meta.Title = name; s.meta.Description = description; s.meta.TotalPlayedTime = playedTime;
+        s.meta.Title = name; s.meta.Description = description;
         s.meta.LastModifiedTimestamp = DateTime.UtcNow.Ticks;
         if (!Connected) { Engine.Later(() => ActionGameSaveResult(new GP_SpanshotLoadResult { Message = "Not signed in" })); return; }
         if (File.Exists(FileOf(name)))

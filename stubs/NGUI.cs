@@ -6,8 +6,6 @@ using UnityEngine;
 public class UIWidget : MonoBehaviour
 {
     public Color color = Color.white;
-    public int width, height;
-    public float alpha { get { return color.a; } set { color.a = value; } }
 }
 
 public class UILabel : UIWidget
@@ -81,11 +79,11 @@ public class UITweener : MonoBehaviour
     public float duration = 1f;
     public float tweenFactor;
     public void Reset() { tweenFactor = 0f; }
-    void Update() { if (duration > 0 && tweenFactor < 1f) tweenFactor = Mathf.Min(1f, tweenFactor + Time.deltaTime / duration); }
+    void Update() { if (duration > 0 && tweenFactor < 1f) tweenFactor = System.Math.Min(1f, tweenFactor + Time.deltaTime / duration); }
 }
 
-public class TweenAlpha : UITweener { public float from = 1f, to = 1f; }
-public class TweenColor : UITweener { public Color from = Color.white, to = Color.white; }
-public class TweenPosition : UITweener { public Vector3 from, to; }
-public class TweenRotation : UITweener { public Vector3 from, to; }
-public class TweenScale : UITweener { public Vector3 from = Vector3.one, to = Vector3.one; }
+public class TweenAlpha : UITweener { }
+public class TweenColor : UITweener { }
+public class TweenPosition : UITweener { }
+public class TweenRotation : UITweener { }
+public class TweenScale : UITweener { }

@@ -96,7 +96,6 @@ namespace UnityEngine
         public static void Step()
         {
             Time.deltaTime = FrameTime * Time.timeScale;
-            Time.unscaledDeltaTime = FrameTime;
             Time.time += Time.deltaTime;
             Time.frameCount++;
             var calls = later.ToArray(); later.Clear();
@@ -151,7 +150,6 @@ namespace UnityEngine
         public override string ToString() { return name; }
 
         public static void Destroy(Object o) { if (o) Engine.ToDestroy.Add(o); }
-        public static void Destroy(Object o, float t) { Destroy(o); }
         public static void DestroyImmediate(Object o) { if (o) DestroyNow(o); }
         public static void DontDestroyOnLoad(Object o)
         {
@@ -179,7 +177,6 @@ namespace UnityEngine
             Engine.Objects.Remove(go);
         }
 
-        public static T Instantiate<T>(T original) where T : Object { return original; }
         public static T FindObjectOfType<T>() where T : Object
         {
             foreach (var o in Engine.AllObjects())
@@ -189,15 +186,12 @@ namespace UnityEngine
     }
 
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-    public enum Space { Self, World }
 
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool activeSelf_ = true;
         internal bool keep;
-        public string tag = "Untagged";
-        public int layer;
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name)
@@ -264,13 +258,6 @@ namespace UnityEngine
         }
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
         public Component GetComponent(Type t) { return components.FirstOrDefault(t.IsInstanceOfType); }
-        public T GetComponentInChildren<T>()
-        {
-            var c = GetComponent<T>();
-            if (c != null) return c;
-            foreach (var ch in transform.children) { c = ch.gameObject.GetComponentInChildren<T>(); if (c != null) return c; }
-            return default(T);
-        }
         public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
 
         public void SendMessage(string method) { SendMessage(method, null, SendMessageOptions.RequireReceiver); }
@@ -285,7 +272,6 @@ namespace UnityEngine
                 Engine.Print("SendMessage " + method + " has no receiver! (" + Path() + ")");
         }
 
-        public static GameObject Find(string name) { return Engine.AllObjects().FirstOrDefault(o => o.activeInHierarchy && o.name == name); }
     }
 
     public class Component : Object
@@ -293,9 +279,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-        public string tag { get { return gameObject.tag; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
         public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
         public void SendMessage(string method) { gameObject.SendMessage(method); }
         public void SendMessage(string method, object value) { gameObject.SendMessage(method, value); }
@@ -310,8 +294,6 @@ namespace UnityEngine
         public Vector3 localPosition;
         public Vector3 localScale = Vector3.one;
         public Vector3 localEulerAngles;
-        public Quaternion rotation = Quaternion.identity;
-        public Quaternion localRotation = Quaternion.identity;
 
         public Transform parent { get { return parent_; } set { SetParent(value); } }
         public void SetParent(Transform p)
@@ -328,7 +310,6 @@ namespace UnityEngine
         }
         public Vector3 eulerAngles { get { return localEulerAngles; } set { localEulerAngles = value; } }
         public int childCount { get { return children.Count; } }
-        public Transform GetChild(int i) { return children[i]; }
         public Transform Find(string n)
         {
             Transform t = this;
@@ -341,10 +322,8 @@ namespace UnityEngine
         }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
         public void Rotate(float x, float y, float z) { localEulerAngles = localEulerAngles + new Vector3(x, y, z); }
-        public void Rotate(Vector3 v) { Rotate(v.x, v.y, v.z); }
         public void Translate(Vector3 v) { localPosition = localPosition + v; }
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-        public void Translate(Vector3 v, Space s) { Translate(v); }
     }
 
     public class Behaviour : Component
@@ -360,13 +339,9 @@ namespace UnityEngine
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-    public class WaitForEndOfFrame : YieldInstruction { }
     public class Coroutine : YieldInstruction { internal bool done; internal IEnumerator routine; internal string name; }
     public class AsyncOperation : YieldInstruction
     {
-        public bool isDone = true;
-        public float progress = 1f;
-        public bool allowSceneActivation = true;
     }
 
     public class MonoBehaviour : Behaviour
@@ -455,8 +430,6 @@ namespace UnityEngine
         public void InvokeRepeating(string method, float time, float repeat) { timers.Add(new Timer { method = method, at = Time.time + time, repeat = repeat }); }
         public void CancelInvoke() { timers.Clear(); }
         public void CancelInvoke(string method) { timers.RemoveAll(t => t.method == method); }
-        public bool IsInvoking(string method) { return timers.Any(t => t.method == method); }
-        public bool IsInvoking() { return timers.Count > 0; }
 
         public Coroutine StartCoroutine(string method) { return StartCoroutine(method, null); }
         public Coroutine StartCoroutine(string method, object value)
@@ -476,9 +449,6 @@ namespace UnityEngine
             Advance(c);
             return c;
         }
-        public void StopCoroutine(string method) { foreach (var c in routines.Where(r => r.name == method).ToArray()) { c.done = true; routines.Remove(c); } }
-        public void StopCoroutine(IEnumerator routine) { foreach (var c in routines.Where(r => r.routine == routine).ToArray()) { c.done = true; routines.Remove(c); } }
-        public void StopCoroutine(Coroutine c) { if (c != null) { c.done = true; routines.Remove(c); } }
         public void StopAllCoroutines() { foreach (var c in routines) c.done = true; routines.Clear(); waits.Clear(); }
 
         void Advance(Coroutine c)
@@ -558,16 +528,7 @@ namespace UnityEngine
         public override bool Equals(object o) { return o is Vector3 v && v == this; }
         public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode(); }
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
-        public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
         public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z); }
-    }
-
-    public struct Quaternion
-    {
-        public float x, y, z, w;
-        public static Quaternion identity { get { return new Quaternion { w = 1 }; } }
-        public static Quaternion Euler(float x, float y, float z) { return identity; }
     }
 
     public struct Color
@@ -578,10 +539,8 @@ namespace UnityEngine
         public static Color white { get { return new Color(1, 1, 1); } }
         public static Color black { get { return new Color(0, 0, 0); } }
         public static Color red { get { return new Color(1, 0, 0); } }
-        public static Color green { get { return new Color(0, 1, 0); } }
         public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f); } }
         public static Color grey { get { return gray; } }
-        public static Color clear { get { return new Color(0, 0, 0, 0); } }
         public static bool operator ==(Color a, Color b) { return a.r == b.r && a.g == b.g && a.b == b.b && a.a == b.a; }
         public static bool operator !=(Color a, Color b) { return !(a == b); }
         public override bool Equals(object o) { return o is Color c && c == this; }
@@ -611,24 +570,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public const float Infinity = float.PositiveInfinity;
-        public const float PI = (float)Math.PI;
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-        public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
-        public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
-        public static float Abs(float f) { return Math.Abs(f); }
-        public static int Abs(int f) { return Math.Abs(f); }
-        public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
-        public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
-        public static float Clamp01(float v) { return Clamp(v, 0, 1); }
-        public static float Min(float a, float b) { return Math.Min(a, b); }
-        public static float Max(float a, float b) { return Math.Max(a, b); }
-        public static int Min(int a, int b) { return Math.Min(a, b); }
-        public static int Max(int a, int b) { return Math.Max(a, b); }
-        public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-        public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-        public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-        public static float Floor(float f) { return (float)Math.Floor(f); }
-        public static float Round(float f) { return (float)Math.Round(f); }
     }
 
     public static class Random
@@ -637,24 +579,19 @@ namespace UnityEngine
         public static void InitState(int seed) { rng = new System.Random(seed); }
         public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
         public static float Range(float min, float max) { return min + (float)(rng.Next(0, 16777217) / 16777216.0) * (max - min); }
-        public static float value { get { return (float)rng.NextDouble(); } }
     }
 
     public static class Time
     {
         public static float timeScale = 1f;
         public static float deltaTime;
-        public static float unscaledDeltaTime;
         public static float time;
         public static int frameCount;
-        public static float realtimeSinceStartup { get { return frameCount * Engine.FrameTime; } }
     }
 
     public static class Debug
     {
         public static void Log(object message) { Engine.Print("Debug.Log: " + message); }
-        public static void LogWarning(object message) { Engine.Print("Debug.LogWarning: " + message); }
-        public static void LogError(object message) { Engine.Print("Debug.LogError: " + message); }
     }
 
     // PlayerPrefs kept in a file (one "type\tkey\tvalue" line each, escaped), written at the end of each frame.
@@ -706,12 +643,9 @@ namespace UnityEngine
         public static int GetInt(string key, int d = 0) { object v; return values.TryGetValue(key, out v) && v is int i ? i : d; }
         public static float GetFloat(string key, float d = 0) { object v; return values.TryGetValue(key, out v) && v is float f ? f : d; }
         public static string GetString(string key, string d = "") { object v; return values.TryGetValue(key, out v) && v is string s ? s : d; }
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
-        public static void DeleteKey(string key) { if (values.Remove(key)) dirty = true; }
-        public static void DeleteAll() { values.Clear(); dirty = true; }
     }
 
-    public enum KeyCode { None, Escape, Space, UpArrow, DownArrow, LeftArrow, RightArrow, Return }
+    public enum KeyCode { None, Escape, Space, UpArrow }
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
     public struct Touch
@@ -726,11 +660,9 @@ namespace UnityEngine
     public static class Input
     {
         public static bool GetKeyDown(KeyCode k) { return Engine.keysDown.Contains(k); }
-        public static bool GetKey(KeyCode k) { return Engine.keysDown.Contains(k); }
         public static int touchCount { get { return Engine.touches.Length; } }
         public static Touch GetTouch(int i) { return Engine.touches[i]; }
         public static Vector3 mousePosition { get { return Engine.touches.Length > 0 ? (Vector3)Engine.touches[0].position : Vector3.zero; } }
-        public static bool GetMouseButtonDown(int b) { return Engine.touches.Length > 0 && Engine.touches[0].phase == TouchPhase.Began; }
     }
 
     public static class Screen
@@ -748,7 +680,6 @@ namespace UnityEngine
     {
         public static RuntimePlatform platform = RuntimePlatform.Android;
         public static int targetFrameRate;
-        public static string loadedLevelName { get { return Engine.LoadedScene; } }
         public static SystemLanguage systemLanguage
         {
             get
@@ -771,7 +702,6 @@ namespace UnityEngine
     public static class Handheld { public static void Vibrate() { Engine.Print("Handheld.Vibrate"); } }
 
     public class Collider : Behaviour { }
-    public class BoxCollider : Collider { }
     public class Collider2D : Behaviour { }
     public class BoxCollider2D : Collider2D { }
     // A force is taken as one physics step's push on a body of mass 1 (50 steps a second); nothing moves the body.
@@ -788,8 +718,6 @@ namespace UnityEngine
         public Texture2D(int w, int h, TextureFormat f, bool mip) : this(w, h) { }
         public void ReadPixels(Rect r, int x, int y) { }
         public void Apply() { }
-        public byte[] EncodeToPNG() { return new byte[0]; }
-        public bool LoadImage(byte[] data) { return true; }
     }
     public enum TextureFormat { RGB24, ARGB32 }
     public class Sprite : Object { public Sprite(string name) { this.name = name; } public Sprite() { } }
@@ -801,12 +729,9 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1f;
         public float pitch = 1f;
-        public bool loop;
-        public bool mute;
         public bool isPlaying;
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
-        public void PlayOneShot(AudioClip c) { clip = c; isPlaying = true; }
     }
 
     public class Animator : Behaviour
@@ -814,10 +739,7 @@ namespace UnityEngine
         public RuntimeAnimatorController runtimeAnimatorController;
         public readonly List<string> Triggers = new List<string>();
         public void SetTrigger(string name) { Triggers.Add(name); }
-        public void ResetTrigger(string name) { Triggers.Remove(name); }
-        public void SetBool(string name, bool value) { Triggers.Add(name + "=" + value); }
         public void SetInteger(string name, int value) { Triggers.Add(name + "=" + value); }
-        public void Play(string name) { Triggers.Add(name); }
     }
 
     public class Camera : Behaviour
@@ -850,11 +772,6 @@ namespace UnityEngine
     }
 
     public class ExecuteInEditMode : Attribute { }
-    public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
-    public class SerializeField : Attribute { }
-    public class HideInInspector : Attribute { }
-    public class Header : Attribute { public Header(string s) { } }
-    public class Range : Attribute { public Range(float a, float b) { } }
 }
 
 namespace UnityEngine.UI
