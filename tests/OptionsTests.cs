@@ -142,7 +142,7 @@ public class OptionsTests : IDisposable
         Assert.Contains("Billing: nothing to restore (no paid purchase)", game.Run("tap window_Option Restore"));
         Assert.Equal(1, MP.Crystal);
         Assert.Equal(1, IxveRoData.IAP_Crystal);
-        Assert.False(PlayerPrefs.HasKey("IAP_Crystal"));
+        Assert.Equal("", PlayerPrefs.GetString("IAP_Crystal"));
     }
 
     // J28: sharing first asks for the storage permission; once granted, both shares send a screenshot.

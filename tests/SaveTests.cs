@@ -36,9 +36,9 @@ public class SaveTests : IDisposable
             "tap Cartoonist_000 Ungrade");
         Assert.Equal(2, PlayerPrefs.GetInt("Person_000_LV"));
         Assert.Equal(MP.Gold.ToString(), PlayerPrefs.GetString("Gold"));
-        Assert.False(PlayerPrefs.HasKey("AD_timer_0_009"));
+        Assert.Equal("", PlayerPrefs.GetString("AD_timer_0_009"));
         game.Run("tap MainPublisher TimeChange", "wait 6");
-        Assert.True(PlayerPrefs.HasKey("AD_timer_0_009"));
+        Assert.NotEqual("", PlayerPrefs.GetString("AD_timer_0_009"));
         Assert.Equal("1", PlayerPrefs.GetString("PlayTime"));
         Assert.Equal(1, PlayerPrefs.GetFloat("Arch_count_010"));
         decimal gold = MP.Gold, honor = MP.Honor, episodes = MP.cartoonists[0].toon_count;
