@@ -39,6 +39,20 @@ public sealed class Game : IDisposable
         return Printed.GetRange(from, Printed.Count - from);
     }
 
+    // The main scene's opening: the banner closed, the first cartoonist's story read and the first series named.
+    public void Named()
+    {
+        Run("wait 0.5", "tap MainPublisher CloseBanner", "tap TalkingWindow Next", "type default_name Saga", "tap MainPublisher Name_Accept");
+    }
+
+    // The first cartoonist's episode ends on the next frame: gold and likes paid, HonorCheck run.
+    public void Episode()
+    {
+        var first = MainPublisher.me.cartoonists[0];
+        first.time_now = first.time_max;
+        Run("wait");
+    }
+
     public void Dispose()
     {
         Engine.Print = s => { };

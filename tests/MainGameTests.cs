@@ -14,9 +14,6 @@ public class MainGameTests : IDisposable
     static string[] Taps(int n, string path = "Place_00") { return Enumerable.Repeat("tap " + path, n).ToArray(); }
     static bool On(Component c) { return c.gameObject.activeInHierarchy; }
 
-    // The first cartoonist finishes an episode on the next frame.
-    void Episode() { First.time_now = First.time_max; game.Run("wait"); }
-
     // No story step interrupts play: the tutorial done, the next hire's story told.
     static void Quiet() { IxveRoData.Tutorial_LV = 18; MP.imsi = 1; }
 
@@ -127,21 +124,21 @@ public class MainGameTests : IDisposable
         Hire();
         First.PerHonor = 1;
         MP.Honor = 38;
-        Episode();
+        game.Episode();
         Assert.Equal("Scenario_000_script_000", TalkingWindow.me.Wording.text);
         game.Run("tap TalkingWindow Next");
-        Episode();
+        game.Episode();
         Assert.Equal("Scenario_001_script_000", TalkingWindow.me.Wording.text);
         game.Run("tap TalkingWindow Next");
-        Episode();
+        game.Episode();
         Assert.False(TalkingWindow.me.gameObject.activeSelf);
         Assert.True(MP.cartoonists[1].Possible);
-        Episode();
+        game.Episode();
         Assert.True(TalkingWindow.me.gameObject.activeSelf);
         Assert.Equal("Scenario_101_script_000", TalkingWindow.me.Wording.text);
         game.Run("tap TalkingWindow Next", "key escape", "wait");
         Assert.Equal(GameState.Play, MP.GS);
-        Episode();
+        game.Episode();
         Assert.False(TalkingWindow.me.gameObject.activeSelf);
         Assert.Equal(1, MP.Person_Count);
     }
@@ -432,7 +429,7 @@ public class MainGameTests : IDisposable
         game.Run("tap Tab_Country", "wait", "tap Country_0 Buy", "wait", "tap Country_1 Buy");
         Assert.Equal("3,962", MP.DPS_label.text);
         decimal likes = MP.Honor, gold = MP.Gold;
-        Episode();
+        game.Episode();
         Assert.Equal(likes + 4, MP.Honor);
         Assert.Equal(gold + 49520, MP.Gold);
     }

@@ -13,18 +13,12 @@ public class OptionsTests : IDisposable
     static MainPublisher MP { get { return MainPublisher.me; } }
     static Option_window Opt { get { return Option_window.me; } }
 
-    // The opening: the banner closed, the first cartoonist's story read and the first series named.
-    void Named()
-    {
-        game.Run("wait 0.5", "tap MainPublisher CloseBanner", "tap TalkingWindow Next", "type default_name Saga", "tap MainPublisher Name_Accept");
-    }
-
     // J21: the four switches flip and are saved (BGM and sound set the channels' volumes, kept over a restart);
     // the tips library's TutoFin gives 9,990,000 gold once; the credits link.
     [Fact]
     public void Options_switch_and_save_then_tips_gift_once()
     {
-        Named();
+        game.Named();
         Assert.Contains("Google Play: signed in", game.Run("tap MainPublisher Open_Option_Window"));
         game.Run("tap window_Option Manner_Switch", "tap window_Option LowPhone_Switch", "tap window_Option BGM_Switch", "tap window_Option Sound_Switch");
         Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { "Manner", "LowPhone", "BGM", "Sound" }.Select(k => PlayerPrefs.GetInt(k)));
@@ -53,7 +47,7 @@ public class OptionsTests : IDisposable
     [Fact]
     public void Coupon_codes_valid_used_unknown_expired_and_wrong_restore()
     {
-        Named();
+        game.Named();
         decimal gold = MP.Gold;
         Func<string, GameObject> code = text =>
         {
@@ -85,7 +79,7 @@ public class OptionsTests : IDisposable
     [Fact]
     public void Cloud_save_then_load_restores_the_game()
     {
-        Named();
+        game.Named();
         game.Run("tap MainPublisher Open_Option_Window", "tap window_Option Init", "tap window_Option OpenSave");
         Assert.True(Opt.Save_Btn.activeSelf && !Opt.Login_forSave_Btn.activeSelf);
         var lines = game.Run("tap window_Option CloudSave", "wait 0.2");
@@ -111,7 +105,7 @@ public class OptionsTests : IDisposable
     [Fact]
     public void Cloud_sign_in_first_and_nothing_to_load()
     {
-        Named();
+        game.Named();
         game.Run("tap MainPublisher Open_Option_Window");
         GooglePlayConnection.instance.Disconnect();
         game.Run("tap window_Option OpenSave");
@@ -133,7 +127,7 @@ public class OptionsTests : IDisposable
     [Fact]
     public void Crystal_shop_purchases_stay_unpaid()
     {
-        Named();
+        game.Named();
         var lines = game.Run("tap MainPublisher Open_CrystalBuy_Window", "wait", "tap Crystal_0 Buy", "tap Crystal_6 Buy");
         Assert.True(MP.window_Crystal_Charge.activeSelf && MP.Package_Popup.activeSelf && MP.twiceEvent.activeSelf);
         Assert.Equal("Crystal_Before100GetGet", Host.Find("Crystal_0/label_count").GetComponent<UILabel>().text);
@@ -149,7 +143,7 @@ public class OptionsTests : IDisposable
     [Fact]
     public void Share_asks_for_storage_permission_first()
     {
-        Named();
+        game.Named();
         Assert.DoesNotContain(game.Run("tap MainPublisher ShareToTwitter"), l => l.StartsWith("Share"));
         Assert.True(MP.Permission_SD.activeSelf);
         Assert.Contains("Permission granted: WRITE_EXTERNAL_STORAGE", game.Run("tap MainPublisher Permission_Request"));
@@ -202,7 +196,7 @@ public class OptionsTests : IDisposable
         Assert.DoesNotContain(ad, game.Run("wait"));
         game.Restart("03_Play");
         Assert.Contains(ad, game.Run("wait"));
-        Named();
+        game.Named();
         Func<int, int> ads = taps => game.Run(Enumerable.Repeat("tap Tab_0", taps).ToArray()).Count(l => l == ad);
         Assert.Equal(0, ads(5));
         Assert.Equal(1, ads(1));
@@ -218,7 +212,7 @@ public class OptionsTests : IDisposable
     [Fact]
     public void Options_offer_the_ending_again_and_reset_all_data()
     {
-        Named();
+        game.Named();
         IxveRoData.Ending_Count = 1;
         game.Run("tap MainPublisher Open_Option_Window");
         Assert.True(Opt.EndingAgain_btn.activeSelf);

@@ -11,12 +11,6 @@ public class SaveTests : IDisposable
 
     static MainPublisher MP { get { return MainPublisher.me; } }
 
-    // The opening: the banner closed, the first cartoonist's story read and the first series named.
-    void Named()
-    {
-        game.Run("wait 0.5", "tap MainPublisher CloseBanner", "tap TalkingWindow Next", "type default_name Saga", "tap MainPublisher Name_Accept");
-    }
-
     // Starts again as if the game was last saved (AD_timer slot 0, 9) this many minutes ago.
     void BackAfter(int minutes)
     {
@@ -31,7 +25,7 @@ public class SaveTests : IDisposable
     [Fact]
     public void Saved_each_minute_and_restored_on_restart()
     {
-        Named();
+        game.Named();
         game.Run("tap MainPublisher Open_Option_Window", "tap window_Option Open_Library", "tap window_Option TutoFin", "wait",
             "tap Cartoonist_000 Ungrade");
         Assert.Equal(2, PlayerPrefs.GetInt("Person_000_LV"));
@@ -56,7 +50,7 @@ public class SaveTests : IDisposable
     [Fact]
     public void Offline_reward_after_two_hours_pays_gold()
     {
-        Named();
+        game.Named();
         BackAfter(120);
         decimal gold = MP.Gold, reward = 120 * MP.GetDPS();
         Assert.True(MP.LongTime_Window.activeSelf);
@@ -72,7 +66,7 @@ public class SaveTests : IDisposable
     [Fact]
     public void Offline_reward_likes_capped_at_a_day_and_none_under_an_hour()
     {
-        Named();
+        game.Named();
         BackAfter(59);
         Assert.False(MP.LongTime_Window.activeSelf);
         BackAfter(30 * 60);
@@ -91,7 +85,7 @@ public class SaveTests : IDisposable
     [Fact]
     public void Back_key_closes_popups_in_order_then_asks_to_quit()
     {
-        Named();
+        game.Named();
         game.Run("tap MainPublisher Open_Option_Window", "tap window_Option Open_Library", "tap window_Option CodeWriting");
         var opt = Option_window.me;
         Assert.Equal(3, MP.Popup_count);
@@ -142,7 +136,7 @@ public class SaveTests : IDisposable
     [Fact]
     public void Click_to_title_fades_then_quits()
     {
-        Named();
+        game.Named();
         game.Run("tap MainPublisher ClicktoTitle", "wait 1.4");
         Assert.True(MP.FadeOut.activeSelf && MP.Going);
         Assert.False(Engine.QuitRequested);

@@ -13,25 +13,12 @@ public class StoryTests : IDisposable
     // An object by the end of its path, shown or hidden.
     static GameObject Obj(string path) { return Engine.AllObjects().First(o => o.Path().EndsWith(path)); }
 
-    // The opening: the banner closed, the first cartoonist's story read and the first series named.
-    void Named()
-    {
-        game.Run("wait 0.5", "tap MainPublisher CloseBanner", "tap TalkingWindow Next", "type default_name Saga", "tap MainPublisher Name_Accept");
-    }
-
     // Starts the main scene again on a save holding these values.
     void StartWith(params (string key, int value)[] saved)
     {
         foreach (var s in saved) PlayerPrefs.SetInt(s.key, s.value);
         PlayerPrefs.Save();
         game.Restart("03_Play");
-    }
-
-    // The first cartoonist's episode ends on the next frame: gold and likes paid, HonorCheck run.
-    void Episode()
-    {
-        MP.cartoonists[0].time_now = MP.cartoonists[0].time_max;
-        game.Run("wait");
     }
 
     // J17: the first desk and the first hire finish two achievements (reported, counted); a claim pays once.
@@ -58,7 +45,7 @@ public class StoryTests : IDisposable
     [Fact]
     public void Achievement_claims_pay_each_reward_type()
     {
-        Named();
+        game.Named();
         Arch_DB.Reward_T[3] = 5;
         foreach (int i in new[] { 1, 3, 32 }) Arch_DB.Fin[i] = Arch_DB.Fin_Get[i] = 1;
         decimal gold = MP.Gold, honor = MP.Honor;
@@ -76,8 +63,8 @@ public class StoryTests : IDisposable
     [Fact]
     public void Tutorial_step_unlocks_a_tab_and_gives_gold()
     {
-        Named();
-        Episode();
+        game.Named();
+        game.Episode();
         Assert.Equal("Scenario_000_script_000", MP.TW.Wording.text);
         Assert.Equal(GameState.Pause, MP.GS);
         Assert.True(MP.TW.Showing_Item[1].activeSelf);
@@ -100,8 +87,8 @@ public class StoryTests : IDisposable
     public void HonorCheck_opens_tutorial_package_and_review_at_their_marks()
     {
         StartWith(("Tutorial_LV", 7), ("Lock_Lv", 7));
-        Named();
-        Func<int, bool> after = honor => { MP.Honor = honor; Episode(); return MP.TW.gameObject.activeSelf; };
+        game.Named();
+        Func<int, bool> after = honor => { MP.Honor = honor; game.Episode(); return MP.TW.gameObject.activeSelf; };
         Assert.True(after(2220));
         Assert.Equal("Scenario_101_script_000", MP.TW.Wording.text);
         game.Run("tap TalkingWindow Next");
@@ -144,7 +131,7 @@ public class StoryTests : IDisposable
     [Fact]
     public void Locked_tabs_ask_for_likes_until_all_unlocked()
     {
-        Named();
+        game.Named();
         game.Run("tap Tab_1");
         Assert.True(MP.Lock_window.gameObject.activeSelf && MP.Lock_window.Main[1].activeSelf);
         Assert.Equal("LockPopup_word_001", MP.Lock_window.Word.text);
@@ -172,7 +159,7 @@ public class StoryTests : IDisposable
     [Fact]
     public void Debug_time_change_and_cheat()
     {
-        Named();
+        game.Named();
         game.Run("tap MainPublisher TimeChange");
         Assert.Equal(10, Time.timeScale);
         game.Run("tap MainPublisher TimeChange", "tap MainPublisher Cheat");
@@ -188,7 +175,7 @@ public class StoryTests : IDisposable
     [Fact]
     public void Double_brush_sample_then_cool_down()
     {
-        Named();
+        game.Named();
         var db = Obj("DB_Mode").GetComponent<DB_Mode_Manager>();
         float speed = MP.WorkSpeed;
         game.Run("tap BTN_DB_Mode");
@@ -216,7 +203,7 @@ public class StoryTests : IDisposable
     [Fact]
     public void Double_brush_buy_upgrade_and_switch()
     {
-        Named();
+        game.Named();
         var db = Obj("DB_Mode").GetComponent<DB_Mode_Manager>();
         float speed = MP.WorkSpeed;
         game.Run("tap BTN_DB_Mode", "tap DB_Mode DB_Mode_Buy");
@@ -250,18 +237,18 @@ public class StoryTests : IDisposable
     public void Late_tutorial_steps_open_tabs_review_and_links()
     {
         StartWith(("Tutorial_LV", 13), ("Lock_Lv", 13), ("Review", 3));
-        Named();
+        game.Named();
         MP.Honor = 22222;
-        Episode();
+        game.Episode();
         game.Run("tap TalkingWindow Next");
         Assert.True(MP.Lock_Taps[14].UnLock && MP.ReviewWindow.activeSelf);
         game.Run("tap MainPublisher NoReview");
         MP.Honor = 39999;
-        Episode();
+        game.Episode();
         Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.dalnenia.Dungeon999Ffree", game.Run("tap TalkingWindow Next"));
         Assert.True(MP.Tap_windows[3].activeSelf);
         MP.Honor = 77777;
-        Episode();
+        game.Episode();
         Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.maf.moneyhero", game.Run("tap TalkingWindow Next"));
         Assert.True(MP.Tap_windows[4].activeSelf && Obj("Company_List").activeSelf);
         Assert.Equal(16, PlayerPrefs.GetInt("Tutorial_LV"));
