@@ -21,10 +21,9 @@ namespace UnityEngine
         internal static readonly List<Object> ToDestroy = new List<Object>();
         internal static string pendingLevel;
         public static int Building;
-        public static string LoadedScene = "";
         public static bool QuitRequested;
         public static Action<string> Print = Console.WriteLine;
-        public static GameObject PointerTarget;
+        static GameObject PointerTarget;
         internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         internal static Touch[] touches = new Touch[0];
         static readonly List<Action> later = new List<Action>();
@@ -36,7 +35,7 @@ namespace UnityEngine
         {
             foreach (var o in Objects.ToArray()) o.destroyed = true;
             Objects.Clear(); Behaviours.Clear(); ToDestroy.Clear();
-            pendingLevel = null; Building = 0; LoadedScene = ""; QuitRequested = false; PointerTarget = null;
+            pendingLevel = null; Building = 0; QuitRequested = false; PointerTarget = null;
             keysDown.Clear(); touches = new Touch[0]; later.Clear(); pointed.Clear(); GUI.Labels.Clear();
             Time.timeScale = 1f; Time.time = 0f; Time.frameCount = 0;
             Random.InitState(seed);
@@ -49,11 +48,8 @@ namespace UnityEngine
             Action build;
             if (!Scenes.TryGetValue(name, out build)) { Print("Scene '" + name + "' couldn't be loaded: not in the scene table"); return; }
             if (!additive)
-            {
                 foreach (var o in Objects.ToArray())
                     if (o.transform.parent == null && !o.keep) Object.DestroyNow(o);
-                LoadedScene = name;
-            }
             Building++;
             int first = Behaviours.Count;
             try { build(); }
@@ -106,8 +102,6 @@ namespace UnityEngine
                 if (b && b.started && b.isActiveAndEnabled) b.Call("Update");
             foreach (var b in Behaviours.ToArray())
                 if (b) b.RunTimers();
-            foreach (var b in Behaviours.ToArray())
-                if (b && b.started && b.isActiveAndEnabled) b.Call("LateUpdate");
             GUI.Labels.Clear();
             foreach (var b in Behaviours.ToArray())
                 if (b && b.started && b.isActiveAndEnabled) b.Call("OnGUI");
@@ -466,7 +460,7 @@ namespace UnityEngine
 
         // Whether the script has any per-frame message; those that have none are never started, so frames skip them.
         bool? framed;
-        internal bool Framed { get { return framed ?? (framed = new[] { "Start", "Update", "LateUpdate", "OnGUI" }.Any(m => Find(GetType(), m, 0) != null)).Value; } }
+        internal bool Framed { get { return framed ?? (framed = new[] { "Start", "Update", "OnGUI" }.Any(m => Find(GetType(), m, 0) != null)).Value; } }
 
         internal void RunTimers()
         {
