@@ -187,7 +187,6 @@ namespace UnityEngine
         internal bool activeSelf_ = true;
         internal bool keep;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -229,12 +228,9 @@ namespace UnityEngine
 
         static void Collect(GameObject g, List<MonoBehaviour> list)
         {
-            if (g != null && (g.activeSelf_ || list.Count >= 0))
-            {
-                list.AddRange(g.components.OfType<MonoBehaviour>());
-                foreach (var c in g.transform.children.ToArray())
-                    if (c.gameObject.activeSelf_) Collect(c.gameObject, list);
-            }
+            list.AddRange(g.components.OfType<MonoBehaviour>());
+            foreach (var c in g.transform.children.ToArray())
+                if (c.gameObject.activeSelf_) Collect(c.gameObject, list);
         }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
@@ -251,7 +247,6 @@ namespace UnityEngine
             return c;
         }
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
-        public Component GetComponent(Type t) { return components.FirstOrDefault(t.IsInstanceOfType); }
         public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
 
         public void SendMessage(string method) { SendMessage(method, null, SendMessageOptions.RequireReceiver); }
@@ -265,7 +260,6 @@ namespace UnityEngine
             if (!found && options == SendMessageOptions.RequireReceiver)
                 Engine.Print("SendMessage " + method + " has no receiver! (" + Path() + ")");
         }
-
     }
 
     public class Component : Object
@@ -281,7 +275,7 @@ namespace UnityEngine
         public void SendMessage(string method, SendMessageOptions o) { gameObject.SendMessage(method, o); }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         Transform parent_;
@@ -289,14 +283,16 @@ namespace UnityEngine
         public Vector3 localScale = Vector3.one;
         public Vector3 localEulerAngles;
 
-        public Transform parent { get { return parent_; } set { SetParent(value); } }
-        public void SetParent(Transform p)
+        public Transform parent
         {
-            if (parent_ != null) parent_.children.Remove(this);
-            parent_ = p;
-            if (p != null) p.children.Add(this);
+            get { return parent_; }
+            set
+            {
+                if (parent_ != null) parent_.children.Remove(this);
+                parent_ = value;
+                if (value != null) value.children.Add(this);
+            }
         }
-        public void SetParent(Transform p, bool worldPositionStays) { SetParent(p); }
         public Vector3 position
         {
             get { return parent_ == null ? localPosition : parent_.position + localPosition; }
@@ -304,17 +300,6 @@ namespace UnityEngine
         }
         public Vector3 eulerAngles { get { return localEulerAngles; } set { localEulerAngles = value; } }
         public int childCount { get { return children.Count; } }
-        public Transform Find(string n)
-        {
-            Transform t = this;
-            foreach (var part in n.Split('/'))
-            {
-                t = t.children.FirstOrDefault(c => c.name == part);
-                if (t == null) return null;
-            }
-            return t;
-        }
-        public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
         public void Rotate(float x, float y, float z) { localEulerAngles = localEulerAngles + new Vector3(x, y, z); }
         public void Translate(Vector3 v) { localPosition = localPosition + v; }
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
