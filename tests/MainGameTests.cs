@@ -85,6 +85,7 @@ public class MainGameTests : IDisposable
         Assert.Equal(0, MP.Place[0].Object_Number);
         Assert.Equal("The Brush Saga 1writing", First.label_ToonName.text);
         Assert.Equal("The Brush Saga", PlayerPrefs.GetString("Person_000_toon_name"));
+        Assert.Equal("1", PlayerPrefs.GetString("Person_000_toon_count"));
 
         IxveRoData.Tutorial_LV = 18;
         MP.Honor = 40;
@@ -98,6 +99,25 @@ public class MainGameTests : IDisposable
         Assert.Equal(1, MP.Place[1].Object_Number);
         Assert.Equal("Sports Heroes 1writing", MP.cartoonists[1].label_ToonName.text);
         Assert.Equal(GameState.Play, MP.GS);
+    }
+
+    // J7: with all four desks taken, hiring opens the place-needed popup and changes nothing; after the next office
+    // the locked card hires him at its new desk.
+    [Fact]
+    public void Hiring_with_no_free_desk_waits_for_a_bigger_office()
+    {
+        Hire();
+        for (int i = 1; i < 4; i++)
+            game.Run("tap Cartoonist_00" + i, "tap MainPublisher NameOpen", "type default_name Toon", "tap MainPublisher Name_Accept");
+        game.Run("tap Cartoonist_004", "tap MainPublisher NameOpen");
+        Assert.True(MP.popup_PlaceNeed.activeSelf);
+        Assert.False(MP.popup_Naming_Window.activeSelf);
+        Assert.Equal(4, PlayerPrefs.GetInt("Person_Count"));
+        MP.GetGold(50000);
+        game.Run("tap MainPublisher Close_PlaceNeed", "tap MainPublisher AllUnlock", "tap Tab_2", "wait", "tap Office_01 Buy",
+            "tap Cartoonist_004", "tap MainPublisher NameOpen", "type default_name Toon", "tap MainPublisher Name_Accept");
+        Assert.Equal(5, MP.Person_Count);
+        Assert.Equal(4, MP.Place[4].Object_Number);
     }
 
     // J8: holding the upgrade button upgrades at once and then faster and faster while gold lasts: level 1 to 11
@@ -413,7 +433,7 @@ public class MainGameTests : IDisposable
     }
 
     // Colony bonuses through ColonyCheck: company 9 doubles the work speed, country 1 (after all companies and
-    // country 0) the pay, company 3 each episode's likes; the DPS label follows.
+    // country 0) the pay, company 3 each episode's likes; the DPS label follows; company 1 takes 10% off upgrades, once.
     [Fact]
     public void Companies_and_countries_double_likes_work_and_pay()
     {
@@ -432,6 +452,11 @@ public class MainGameTests : IDisposable
         game.Episode();
         Assert.Equal(likes + 4, MP.Honor);
         Assert.Equal(gold + 49520, MP.Gold);
+        decimal price = CartoonistDB.UpgradePrice(0, 100) * 0.9m;
+        Assert.Equal(IxveRoData.GToS(price), First.label_Upgrade_Price.text);
+        gold = MP.Gold;
+        game.Run("tap Cartoonist_000 Ungrade");
+        Assert.Equal(gold - price, MP.Gold);
     }
 
     // J12: the last country ends the game: the ending count and each cartoonist's history are saved, and the ending
@@ -590,7 +615,8 @@ public class MainGameTests : IDisposable
     void OpenEvent(params string[] then) { game.Run("tap MainPublisher EventStart 0"); game.Run(then); }
 
     // J16: result windows as public calls: Setting(true, 13) tells and End pays 100,000 gold (x10 for each three
-    // cartoonists); Setting(false, 5) takes 5% of the gold; Action_result_Setting(3, 1) gives 13 to 20 crystals.
+    // cartoonists); Setting(false, 5) takes 5% of the gold; Setting(true, 20) tells and pays 3% more likes;
+    // Action_result_Setting(3, 1) gives 13 to 20 crystals.
     [Fact]
     public void Result_windows_tell_and_apply_their_outcomes()
     {
@@ -604,6 +630,11 @@ public class MainGameTests : IDisposable
         Assert.Equal(GameState.Play, MP.GS);
         OpenEvent("tap eventPopup EventEnd", "tap eventResult Setting False 5", "tap eventResult End");
         Assert.Equal(105001 * 0.95m, MP.Gold);
+        MP.Honor = 100000;
+        OpenEvent("tap eventPopup EventEnd", "tap eventResult Setting True 20");
+        Assert.Contains("[ffde43]3,000[-]", MP.eventResult.result_Text.text);
+        game.Run("tap eventResult End");
+        Assert.Equal(103000, MP.Honor);
         OpenEvent("tap eventPopup EventEnd", "tap eventResult Action_result_Setting 3 1");
         Assert.Matches(@"^Action_003_Result_Text_F_001\[ffde43\]\d+\[-\]Action_003_Result_Text_B$", MP.eventResult.result_Text.text);
         decimal crystals = MP.Event_value;

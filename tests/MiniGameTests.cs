@@ -61,10 +61,8 @@ public class MiniGameTests : IDisposable
         Assert.NotSame(rude, Sign.SP[0]);
         score = Sign.final_score + SignNormals(50);
         rude = Sign.SP[0];
-        game.Run("wait 0.2", "touch Minigame began", "wait");
-        Assert.Equal(score - 1, Sign.final_score); // the flick's touch began is a tap
-        game.Run("touch Minigame moved 0 40", "wait", "touch Minigame ended", "wait");
-        Assert.Equal(score, Sign.final_score);
+        game.Run("wait 0.2", "touch Minigame began", "wait", "touch Minigame moved 0 40", "wait", "touch Minigame ended", "wait");
+        Assert.Equal(score + 1, Sign.final_score); // a flick signs nothing on its touch-down
         Assert.NotSame(rude, Sign.SP[0]);
     }
 

@@ -116,19 +116,19 @@ public class TitleTests : IDisposable
         Assert.Contains("LoadLevelAdditiveAsync 03_Play", game.Run("wait 0.2"));
     }
 
-    // J4: the ending lists each cartoonist's history (or GetFail), the play time in hours and minutes, reports it
+    // J4: the ending lists each cartoonist's history (or GetFail), the play time in whole hours and minutes, reports it
     // as the score; ClicktoTitle goes to the title after 1 s.
     [Fact]
     public void Ending_shows_histories_and_play_time_then_title()
     {
         PlayerPrefs.SetString("Person_003_history", "Toon III");
-        IxveRoData.PlayTime = 125;
+        IxveRoData.PlayTime = 95;
         var lines = game.Run("scene Ending", "wait");
         var e = UnityEngine.Object.FindObjectOfType<FinalEndding>();
         Assert.Equal("[ffde43]Cartoonist_name_003[-]\nToon III", e.Histroys[3].text);
         Assert.Equal("[ffde43]Cartoonist_name_004[-]\nGetFail\n", e.Histroys[4].text);
-        Assert.Equal("EndRecord_A2 H 5 EndRecord_B", e.FinalTime.text);
-        Assert.Contains("Game service: score 125 reported", lines);
+        Assert.Equal("EndRecord_A1 H 35 EndRecord_B", e.FinalTime.text);
+        Assert.Contains("Game service: score 95 reported", lines);
         Assert.DoesNotContain("LoadLevel Title", game.Run("tap FinalEndding ClicktoTitle", "wait 0.9"));
         Assert.Contains("LoadLevel Title", game.Run("wait 0.2"));
     }

@@ -1359,6 +1359,11 @@ public class MainPublisher : MonoBehaviour {
     /*팝업창창..(이름정하기... )*/
     public void NameOpen()
     {
+        if (FindEmpty() == 99)
+        {
+            Open_PlaceNeed();
+            return;
+        }
         GS = GameState.Pause;
         NewPersoning = true;
         SoundManager.me.Pop();
@@ -1414,7 +1419,7 @@ public class MainPublisher : MonoBehaviour {
             cartoonists[Selected_Person_Number].toon_name = Imsi;
             cartoonists[Selected_Person_Number].toon_count = 1;
             PlayerPrefs.SetString(string.Format("Person_{0:000}_toon_name", Selected_Person_Number), Imsi);
-            PlayerPrefs.SetInt(string.Format("Person_{0:000}_toon_count", Selected_Person_Number), 1);
+            PlayerPrefs.SetString(string.Format("Person_{0:000}_toon_count", Selected_Person_Number), "1");
             
             if (NewPersoning)
             {

@@ -95,7 +95,7 @@ public class Cartoonist : MonoBehaviour
 				}
 			}
 			coin_img.SetActive(true);
-			Upgrade_Price = CartoonistDB.UpgradePrice(Cartoonist_Number, Level) * MainPublisher.me.Upgrade_Discount;
+			Upgrade_Price = CartoonistDB.UpgradePrice(Cartoonist_Number, Level);
 
 			CriticlaCount();
 		}
@@ -154,7 +154,7 @@ public class Cartoonist : MonoBehaviour
 
 			Lock_BG.SetActive(true);
 			MainImage.color = Color.gray;
-			Upgrade_Price = CartoonistDB.cartoonistDB[Cartoonist_Number].Upgrade_Price * 5 * MainPublisher.me.Upgrade_Discount;
+			Upgrade_Price = CartoonistDB.cartoonistDB[Cartoonist_Number].Upgrade_Price * 5;
 			label_Upgrade_Price.text = "";
 			coin_img.SetActive(false);
 
@@ -417,7 +417,7 @@ public class Cartoonist : MonoBehaviour
 					MainPublisher.me.charaters[Cartoonist_Number].LevelUP();
 					MainPublisher.me.charaters[Cartoonist_Number].Make_Chat(99, Random.Range(0, 6));
 					
-					Upgrade_Price = CartoonistDB.UpgradePrice(Cartoonist_Number, Level) * MainPublisher.me.Upgrade_Discount;
+					Upgrade_Price = CartoonistDB.UpgradePrice(Cartoonist_Number, Level);
 
 					if (Upgrade_Price > 9999000000000000000000000000m)
 					{

@@ -31,7 +31,7 @@ public class FinalEndding : MonoBehaviour {
 			}
 		}
 
-		FinalTime.text = Localization.Get ("EndRecord_A") + string.Format ("{0:N0} " + Localization.Get ("H") + " {1:N0} ", (IxveRoData.PlayTime / 60), IxveRoData.PlayTime % 60) + Localization.Get ("EndRecord_B");
+		FinalTime.text = Localization.Get ("EndRecord_A") + string.Format ("{0:N0} " + Localization.Get ("H") + " {1:N0} ", decimal.Floor(IxveRoData.PlayTime / 60), IxveRoData.PlayTime % 60) + Localization.Get ("EndRecord_B");
 
 		//Points
 		if(UM_GameService.me != null)	

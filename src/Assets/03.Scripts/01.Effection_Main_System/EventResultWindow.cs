@@ -403,7 +403,7 @@ public class EventResultWindow : MonoBehaviour {
 				}
 				break;
 			case 20:
-				MainPublisher.me.GetHonor(MainPublisher.me.Honor*0.05m,true);
+				MainPublisher.me.GetHonor(MainPublisher.me.Honor*0.03m,true);
 				for (int i = 0 ; i < MainPublisher.me.Person_Count ; i++)
 				{
 					SoundManager.me.Critical();

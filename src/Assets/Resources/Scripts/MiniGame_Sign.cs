@@ -148,7 +148,6 @@ public class MiniGame_Sign : MonoBehaviour {
 	{
 		if(Play)
 		{
-			GetClick();
 		}
 	}
 	public void OnRelease()
@@ -156,6 +155,7 @@ public class MiniGame_Sign : MonoBehaviour {
 		if(Play)
 		{
 			Debug.Log ("R");
+			GetClick();
 		}
 	}
 	public void OnFlick(string direction)
