@@ -27,6 +27,10 @@ public static class MainScene
         "UnLock SecendPerson", "UnLock GoFurniture", "UnLock Personal_Item_Open", "UnLock GoCountry", "UnLock ReviewOpen",
         "GoQuest DunGeon999Down", "GoCountry BonksikDown", "ReviewOpen WeddingrunDown", "GoFurniture GoyangDown" };
 
+    // The links that the stories of cartoonists 1 to 9, told when each is hired, end in.
+    static readonly string[] HiredLinks = {
+        "Pihea", "Masatoggi", "SoSo", "WonyFrame", "DingoFriends", "DotomchiDown", "WhyDungeonDown", "YongsaDown", "BigBareDown" };
+
     static T Add<T>(string name, GameObject parent, bool active = true) where T : Component { return Build.Add<T>(name, parent, active); }
     static T[] Many<T>(int n, Func<int, T> make) { return Enumerable.Range(0, n).Select(make).ToArray(); }
     static void Set(object o, string field, object v) { o.GetType().GetField(field).SetValue(o, v); }
@@ -68,9 +72,9 @@ public static class MainScene
     {
         var s = Add<Scenario>(name, parent);
         var m = finish.Split(' ');
-        s.SpeakerNumber = new[] { speaker };
-        s.ShowItem_Number = new[] { tutorial ? 1 : 0 };
-        s.SpeakerAction = new[] { tutorial ? SpeakerAction.Normal : SpeakerAction.Suprise };
+        s.SpeakerNumber = new[] { speaker, speaker };
+        s.ShowItem_Number = new[] { tutorial ? 1 : 0, 0 };
+        s.SpeakerAction = new[] { tutorial ? SpeakerAction.Normal : SpeakerAction.Suprise, tutorial ? SpeakerAction.Normal : SpeakerAction.Fin };
         s.FinishEventMethod = m[0];
         s.FinishEventMethod_2 = m.Length > 1 ? m[1] : "";
         s.Tutorial = tutorial;
@@ -200,15 +204,16 @@ public static class MainScene
         Into(am.counter, am.counter_label);
         Into(ui, am.counter.transform);
 
-        // The story: 18 tutorial steps, a scenario before each hire, a window that shows them.
+        // The story: 18 tutorial steps, a scenario before each hire and one after nine of them, each of two steps, and a
+        // window that shows them.
         var tw = Build.Fill(Add<TalkingWindow>("TalkingWindow", ui), "Showing_Item", 2);
         foreach (var o in tw.Showing_Item) o.SetActive(false);
         var stories = Build.Obj("Scenarios", ui);
         tw.Tutorial_Events = Many(Tutorial.Length, i => Story(string.Format("Tutorial_{0:00}", i), stories, 0, Tutorial[i], true));
         tw.Cartoonist_Events_A = Many(30, i => Story(string.Format("Hire_{0:00}", i), stories, i, i == 0 ? "FirstCartoonist" : "CartoonistUnLock", false));
-        tw.Cartoonist_Events_B = new Scenario[30];
+        tw.Cartoonist_Events_B = Many(30, i => i >= 1 && i <= 9 ? Story(string.Format("Hired_{0:00}", i), stories, i, HiredLinks[i - 1], false) : null);
         tw.Gold_Event = new Scenario[0];
-        tw.Storys = tw.Tutorial_Events.Concat(tw.Cartoonist_Events_A).ToArray();
+        tw.Storys = tw.Tutorial_Events.Concat(tw.Cartoonist_Events_A).Concat(tw.Cartoonist_Events_B.Where(s => s != null)).ToArray();
 
         // MainPublisher last: its Awake loads the save into everything above.
         var mp = mpo.AddComponent<MainPublisher>();

@@ -39,10 +39,13 @@ public sealed class Game : IDisposable
         return Printed.GetRange(from, Printed.Count - from);
     }
 
+    // A story's two steps read to its end.
+    public const string ReadStory = "tap TalkingWindow Next\ntap TalkingWindow Next";
+
     // The main scene's opening: the banner closed, the first cartoonist's story read and the first series named.
     public void Named()
     {
-        Run("wait 0.5", "tap MainPublisher CloseBanner", "tap TalkingWindow Next", "type default_name Saga", "tap MainPublisher Name_Accept");
+        Run("wait 0.5", "tap MainPublisher CloseBanner", ReadStory, "type default_name Saga", "tap MainPublisher Name_Accept");
     }
 
     // The first cartoonist's episode ends on the next frame: gold and likes paid, HonorCheck run.

@@ -20,7 +20,7 @@ public class MainGameTests : IDisposable
     // The opening story ends in naming the first cartoonist's series ("Toon"); then the commands given.
     void Hire(params string[] then)
     {
-        game.Run("wait", "tap TalkingWindow Next", "type default_name Toon", "tap MainPublisher Name_Accept");
+        game.Run("wait", Game.ReadStory, "type default_name Toon", "tap MainPublisher Name_Accept");
         game.Run(then);
     }
 
@@ -72,12 +72,13 @@ public class MainGameTests : IDisposable
     }
 
     // J7: the opening story names the first cartoonist, who sits at the first desk; the next one's story comes
-    // when likes pass 40 and leads through his locked card to naming him; he sits at the next free desk.
+    // when likes pass 40 and leads through his locked card to naming him; he sits at the next free desk and tells
+    // his own story, whose end opens its link.
     [Fact]
     public void Hiring_names_the_first_cartoonist_then_the_next_past_40_likes()
     {
         Assert.Contains("UI/TalkingWindow/Wording = Scenario_100_script_000", game.Run("wait", "show TalkingWindow/Wording"));
-        game.Run("tap TalkingWindow Next");
+        game.Run(Game.ReadStory);
         Assert.True(MP.popup_Naming_Window.activeSelf);
         Assert.Equal("Cartoon_Default_000", MP.default_name.value);
         game.Run("type default_name The Brush Saga", "tap MainPublisher Name_Accept");
@@ -92,13 +93,15 @@ public class MainGameTests : IDisposable
         game.Run(Taps(25));
         game.Run("wait");
         Assert.Equal("Scenario_101_script_000", TalkingWindow.me.Wording.text);
-        game.Run("tap TalkingWindow Next");
+        game.Run(Game.ReadStory);
         Assert.Equal("40", MP.popup_Lock_Person_window.label_NeedHonor.text);
         game.Run("tap MainPublisher NameOpen", "type default_name Sports Heroes", "tap MainPublisher Name_Accept");
         Assert.Equal(2, MP.Person_Count);
         Assert.Equal(1, MP.Place[1].Object_Number);
         Assert.Equal("Sports Heroes 1writing", MP.cartoonists[1].label_ToonName.text);
-        Assert.Equal(GameState.Play, MP.GS);
+        Assert.Equal("Scenario_201_script_000", TalkingWindow.me.Wording.text);
+        Assert.Contains("OpenURL http://music.naver.com/artist/home.nhn?artistId=381309", game.Run(Game.ReadStory));
+        Assert.False(TalkingWindow.me.gameObject.activeSelf);
     }
 
     // J7: with all four desks taken, hiring opens the place-needed popup and changes nothing; after the next office
@@ -108,7 +111,7 @@ public class MainGameTests : IDisposable
     {
         Hire();
         for (int i = 1; i < 4; i++)
-            game.Run("tap Cartoonist_00" + i, "tap MainPublisher NameOpen", "type default_name Toon", "tap MainPublisher Name_Accept");
+            game.Run("tap Cartoonist_00" + i, "tap MainPublisher NameOpen", "type default_name Toon", "tap MainPublisher Name_Accept", Game.ReadStory);
         game.Run("tap Cartoonist_004", "tap MainPublisher NameOpen");
         Assert.True(MP.popup_PlaceNeed.activeSelf);
         Assert.False(MP.popup_Naming_Window.activeSelf);
@@ -146,17 +149,17 @@ public class MainGameTests : IDisposable
         MP.Honor = 38;
         game.Episode();
         Assert.Equal("Scenario_000_script_000", TalkingWindow.me.Wording.text);
-        game.Run("tap TalkingWindow Next");
+        game.Run(Game.ReadStory);
         game.Episode();
         Assert.Equal("Scenario_001_script_000", TalkingWindow.me.Wording.text);
-        game.Run("tap TalkingWindow Next");
+        game.Run(Game.ReadStory);
         game.Episode();
         Assert.False(TalkingWindow.me.gameObject.activeSelf);
         Assert.True(MP.cartoonists[1].Possible);
         game.Episode();
         Assert.True(TalkingWindow.me.gameObject.activeSelf);
         Assert.Equal("Scenario_101_script_000", TalkingWindow.me.Wording.text);
-        game.Run("tap TalkingWindow Next", "key escape", "wait");
+        game.Run(Game.ReadStory, "key escape", "wait");
         Assert.Equal(GameState.Play, MP.GS);
         game.Episode();
         Assert.False(TalkingWindow.me.gameObject.activeSelf);

@@ -110,7 +110,7 @@ public class SaveTests : IDisposable
     [Fact]
     public void Back_key_ends_naming_modes_events_and_cards()
     {
-        game.Run("wait 0.5", "tap MainPublisher CloseBanner", "tap TalkingWindow Next");
+        game.Run("wait 0.5", "tap MainPublisher CloseBanner", Game.ReadStory);
         Assert.True(MP.Naming);
         game.Run("key escape", "wait");
         Assert.Equal((1, "Cartoon_Default_000"), (MP.Person_Count, MP.cartoonists[0].toon_name));

@@ -26,7 +26,7 @@ public class StoryTests : IDisposable
     public void Achievements_count_and_pay_once()
     {
         Assert.Contains("Game service: achievement Cartoon_007 reported", game.Run("wait 0.5", "tap MainPublisher CloseBanner",
-            "tap TalkingWindow Next", "tap MainPublisher Name_Accept"));
+            Game.ReadStory, "tap MainPublisher Name_Accept"));
         game.Run("tap MainPublisher Open_Arch", "wait");
         Assert.Equal("2/50", MP.AM.All_count_label.text);
         Assert.Equal("4.0%", MP.AM.All_per_label.text);
@@ -40,26 +40,26 @@ public class StoryTests : IDisposable
             game.Run("tap Archievements GoArch", "tap Archievements GoLeaderBoard"));
     }
 
-    // J17: besides crystals, a claim pays gold, likes or an item by the reward's type (Arch 3 given an item reward: a
-    // figure, saved); an unfinished one (Arch 9, 30 crystals) pays nothing.
+    // J17: besides crystals, a claim pays gold, likes or an item by the reward's type (Arch 4, the first desk: a figure,
+    // saved and counted towards the first figure's achievement); an unfinished one (Arch 9, 30 crystals) pays nothing.
     [Fact]
     public void Achievement_claims_pay_each_reward_type()
     {
         game.Named();
-        Arch_DB.Reward_T[3] = 5;
-        foreach (int i in new[] { 1, 3, 32 }) Arch_DB.Fin[i] = Arch_DB.Fin_Get[i] = 1;
+        foreach (int i in new[] { 1, 32 }) Arch_DB.Fin[i] = Arch_DB.Fin_Get[i] = 1;
         decimal gold = MP.Gold, honor = MP.Honor;
-        game.Run("tap MainPublisher Open_Arch", "wait", "tap Arch_01 Get", "tap Arch_32 Get", "tap Arch_03 Get", "tap Arch_09 Get");
+        game.Run("tap MainPublisher Open_Arch", "wait", "tap Arch_01 Get", "tap Arch_32 Get", "tap Arch_04 Get", "tap Arch_09 Get");
         Assert.Equal(1, MP.Crystal);
         Assert.Equal(gold + 50000, MP.Gold);
         Assert.Equal(honor + 5000000, MP.Honor);
         Assert.Equal(1, MP.Personal_Item_Have_Quantoty[4, 6]);
         Assert.Equal(1, PlayerPrefs.GetInt("Personal_Item_Have_Quantity_004_006"));
+        Assert.Equal("1/1", MP.AM.Arch[41].arch_count_label.text);
         Assert.Equal(0, Arch_DB.Fin_Get[9]);
     }
 
-    // J18: the first likes start the first tutorial step; its end unlocks the personal tab, pays 20,000 gold and
-    // opens the PC list; the step is saved and play goes on.
+    // J18: the first likes start the first tutorial story; Next goes to its second step, Before back to the first; its
+    // end unlocks the personal tab, pays 20,000 gold and opens the PC list; the step is saved and play goes on.
     [Fact]
     public void Tutorial_step_unlocks_a_tab_and_gives_gold()
     {
@@ -68,8 +68,16 @@ public class StoryTests : IDisposable
         Assert.Equal("Scenario_000_script_000", MP.TW.Wording.text);
         Assert.Equal(GameState.Pause, MP.GS);
         Assert.True(MP.TW.Showing_Item[1].activeSelf);
-        decimal gold = MP.Gold;
+        Assert.False(MP.TW.Before_btn.activeSelf);
         game.Run("tap TalkingWindow Next");
+        Assert.Equal("Scenario_000_script_001", MP.TW.Wording.text);
+        Assert.True(MP.TW.Before_btn.activeSelf);
+        Assert.False(MP.TW.Showing_Item[1].activeSelf);
+        game.Run("tap TalkingWindow Before");
+        Assert.Equal("Scenario_000_script_000", MP.TW.Wording.text);
+        Assert.True(MP.TW.Showing_Item[1].activeSelf);
+        decimal gold = MP.Gold;
+        game.Run(Game.ReadStory);
         Assert.False(MP.TW.Showing_Item[1].activeSelf);
         Assert.False(MP.TW.gameObject.activeSelf);
         Assert.Equal(gold + 20000, MP.Gold);
@@ -91,14 +99,14 @@ public class StoryTests : IDisposable
         Func<int, bool> after = honor => { MP.Honor = honor; game.Episode(); return MP.TW.gameObject.activeSelf; };
         Assert.True(after(2220));
         Assert.Equal("Scenario_101_script_000", MP.TW.Wording.text);
-        game.Run("tap TalkingWindow Next");
+        game.Run(Game.ReadStory);
         Assert.True(MP.popup_Lock_Person_window.gameObject.activeSelf);
         game.Run("key escape", "wait");
         Assert.False(after(2220));
         Assert.True(after(2222));
         Assert.Equal("Scenario_007_script_000", MP.TW.Wording.text);
         IxveRoData.Tutorial_LV = 18;
-        game.Run("tap TalkingWindow Next");
+        game.Run(Game.ReadStory);
         after(3497);
         Assert.False(MP.Package_Popup.activeSelf);
         after(3499);
@@ -240,16 +248,16 @@ public class StoryTests : IDisposable
         game.Named();
         MP.Honor = 22222;
         game.Episode();
-        game.Run("tap TalkingWindow Next");
+        game.Run(Game.ReadStory);
         Assert.True(MP.Lock_Taps[14].UnLock && MP.ReviewWindow.activeSelf);
         game.Run("tap MainPublisher NoReview");
         MP.Honor = 39999;
         game.Episode();
-        Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.dalnenia.Dungeon999Ffree", game.Run("tap TalkingWindow Next"));
+        Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.dalnenia.Dungeon999Ffree", game.Run(Game.ReadStory));
         Assert.True(MP.Tap_windows[3].activeSelf);
         MP.Honor = 77777;
         game.Episode();
-        Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.maf.moneyhero", game.Run("tap TalkingWindow Next"));
+        Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.maf.moneyhero", game.Run(Game.ReadStory));
         Assert.True(MP.Tap_windows[4].activeSelf && Obj("Company_List").activeSelf);
         Assert.Equal(16, PlayerPrefs.GetInt("Tutorial_LV"));
     }
