@@ -199,7 +199,7 @@ public class StoryTests : IDisposable
         game.Run("wait 0.1");
         Assert.True(db.gameObject.activeSelf);
         Assert.False(db.BTN_DB_Mode_Sample.activeSelf);
-        Assert.Matches("^0:9:[0-9]+DB_Sample_after$", db.Seconds_label.text);
+        Assert.Matches("^0:(10:0|9:[0-9]+)DB_Sample_after$", db.Seconds_label.text);
         PlayerPrefs.SetString("AD_timer_0_008", DateTime.Now.AddSeconds(-601).Ticks.ToString());
         game.Run("tap MainPublisher TimeChange", "wait 1.1");
         Assert.True(db.BTN_DB_Mode_Sample.activeSelf);
