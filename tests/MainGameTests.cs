@@ -44,7 +44,7 @@ public class MainGameTests : IDisposable
     }
 
     // J6: each episode pays the cartoonist's value in gold and its likes, with labels and coins; the idle chat comes
-    // every 2 s. A critical pays five times as much and a crystal.
+    // every 2 s. A critical pays five times as much and a crystal; at a critical chance of 0 none comes.
     [Fact]
     public void Episodes_pay_gold_and_likes_and_criticals_five_times()
     {
@@ -69,6 +69,9 @@ public class MainGameTests : IDisposable
         Assert.Equal(gold + (n - crits) * 10 + crits * 50, MP.Gold);
         Assert.Equal(likes + (n - crits) * 2 + crits * 10, MP.Honor);
         Assert.Equal(crits.ToString(), MP.label_Crystal.text);
+        First.FullCri = 0;
+        game.Run("wait 40");
+        Assert.Equal(crits + 1, MP.Crystal);
     }
 
     // J7: the opening story names the first cartoonist, who sits at the first desk; the next one's story comes
@@ -213,6 +216,20 @@ public class MainGameTests : IDisposable
         Assert.Equal("Toon Again 1writing", First.label_ToonName.text);
         Assert.Equal(40, First.Get_value);
         Assert.Equal("800", First.label_Upgrade_Price.text);
+    }
+
+    // J9: a title with braces shows as typed on the card, in the new-series popup and in the history.
+    [Fact]
+    public void Titles_with_braces_show_as_typed()
+    {
+        game.Run("wait", Game.ReadStory, "type default_name Saga {1}", "tap MainPublisher Name_Accept");
+        game.Episode();
+        Assert.Equal("Saga {1} 2writing", First.label_ToonName.text);
+        First.toon_count = 999;
+        game.Run("tap Cartoonist_000", "tap MainPublisher NewCartoon");
+        Assert.Equal("Now Saga {1} 999Writing", MP.now_cartoon_label.text);
+        game.Run("tap MainPublisher RealNewCartoon");
+        Assert.Equal("Saga {1} 1-999 Fin\\n", PlayerPrefs.GetString("Person_000_history"));
     }
 
     // New series: the needed episodes grow with the series count (refusal names both), and titles count in roman
@@ -437,6 +454,7 @@ public class MainGameTests : IDisposable
 
     // Colony bonuses through ColonyCheck: company 9 doubles the work speed, country 1 (after all companies and
     // country 0) the pay, company 3 each episode's likes; the DPS label follows; company 1 takes 10% off upgrades, once.
+    // A cartoonist hired after them earns double at once.
     [Fact]
     public void Companies_and_countries_double_likes_work_and_pay()
     {
@@ -460,6 +478,8 @@ public class MainGameTests : IDisposable
         gold = MP.Gold;
         game.Run("tap Cartoonist_000 Ungrade");
         Assert.Equal(gold - price, MP.Gold);
+        game.Run("tap Tab_0", "tap Cartoonist_001", "tap MainPublisher NameOpen", "type default_name Toon", "tap MainPublisher Name_Accept");
+        Assert.Equal(CartoonistDB.Value(1, 1) * 2, MP.cartoonists[1].Get_value);
     }
 
     // J12: the last country ends the game: the ending count and each cartoonist's history are saved, and the ending

@@ -206,6 +206,33 @@ public class StoryTests : IDisposable
         Assert.False(db.Seconds_label.transform.parent.gameObject.activeSelf);
     }
 
+    // J20: the sample ended by hand, the bought mode switched on stays on when the sample's ten minutes run out.
+    [Fact]
+    public void Double_brush_bought_after_the_sample_stays_on()
+    {
+        game.Named();
+        var db = Obj("DB_Mode").GetComponent<DB_Mode_Manager>();
+        float speed = MP.WorkSpeed;
+        MP.Crystal = 1000;
+        game.Run("tap BTN_DB_Mode", "tap DB_Mode DBSampleUse", "tap BTN_DB_Mode", "tap BTN_DB_Mode", "tap DB_Mode DB_Mode_Buy",
+            "tap DB_Mode DoubleBrushMode", "tap MainPublisher TimeChange", "wait 61");
+        Assert.True(MP.DB_Mode && !db.gameObject.activeSelf);
+        Assert.Equal(speed + 20, MP.WorkSpeed);
+    }
+
+    // J18: a start shows the last item of the saved story; a saved number past the stories shows none, and the start
+    // goes on (the banner).
+    [Fact]
+    public void Start_shows_the_saved_storys_last_item()
+    {
+        int n = TalkingWindow.me.Storys.Length;
+        StartWith(("Story_Number", n - 1));
+        game.Run("wait");
+        Assert.True(TalkingWindow.me.Storys[n - 1].Last_Item.activeSelf);
+        StartWith(("Story_Number", n));
+        Assert.Contains("Ad: banner shown at the bottom", game.Run("wait"));
+    }
+
     // J20: buying takes 999 crystals (too few: the crystal shop opens, nothing spent); bought, the mode switches on and
     // off by its level (+20 at level 1, +40 after the 9,999-crystal upgrade to level 2).
     [Fact]

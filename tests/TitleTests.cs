@@ -151,11 +151,12 @@ public class TitleTests : IDisposable
         Assert.Equal(1, Time.timeScale);
     }
 
-    // J4: Reset wipes the save for a new game; after an ending, the gold starts 10^4 times higher per ending and
-    // the double-brush mode stays bought.
+    // J4: Reset wipes the save for a new game; after an ending, the gold starts 10^4 times higher per ending (up to
+    // 10^28, from the sixth on) and the double-brush mode stays bought.
     [Theory]
     [InlineData(0, "5001", 0)]
     [InlineData(2, "1000000000001", 1)]
+    [InlineData(7, "10000000000000000000000000001", 1)]
     public void Ending_reset_wipes_the_save(int endings, string gold, int dbMode)
     {
         PlayerPrefs.SetInt("Ending_Count", endings);

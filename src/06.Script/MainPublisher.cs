@@ -388,7 +388,7 @@ public class MainPublisher : MonoBehaviour {
 
         SoundManager.me.BGM_Playing();
 
-        if (PlayerPrefs.GetInt("Story_Number", 0) != 0 && PlayerPrefs.GetInt("Story_Number", 0) <= TW.Storys.Length)
+        if (PlayerPrefs.GetInt("Story_Number", 0) != 0 && PlayerPrefs.GetInt("Story_Number", 0) < TW.Storys.Length)
         {
             TW.Storys[PlayerPrefs.GetInt("Story_Number", 0)].Last_Item.SetActive(true);
         }
@@ -2155,7 +2155,7 @@ public class MainPublisher : MonoBehaviour {
         {
             target_need = needComic[needComic.Length - 1];
         }
-        now_cartoon_label.text = string.Format(Localization.Get("Now") + " " + cartoonists[Selected_Person_Number].toon_name + " {0}" + Localization.Get("Writing"), cartoonists[Selected_Person_Number].toon_count);
+        now_cartoon_label.text = string.Format(Localization.Get("Now") + " {0} {1}" + Localization.Get("Writing"), cartoonists[Selected_Person_Number].toon_name, cartoonists[Selected_Person_Number].toon_count);
         Imsi_count = cartoonists[Selected_Person_Number].Level;
         Get_crystal_count_label.text = string.Format("{0}"+Localization.Get("GetAndNewCartoon"), Imsi_count);
         now_cartoonist_label.text = Localization.Get(string.Format("Cartoonist_name_{0:000}", Selected_Person_Number)) + Localization.Get("NewCartoon_tip_B") + string.Format("{0} -> 1", cartoonists[Selected_Person_Number].Level);
@@ -2208,7 +2208,7 @@ public class MainPublisher : MonoBehaviour {
             }
             SoundManager.me.LevelUP();
             /* 완주히스토리 발동 */
-            cartoonists[Selected_Person_Number].history += string.Format(cartoonists[Selected_Person_Number].toon_name +" 1-{0} "+Localization.Get("Fin")+"\\n", cartoonists[Selected_Person_Number].toon_count);
+            cartoonists[Selected_Person_Number].history += string.Format("{0} 1-{1} "+Localization.Get("Fin")+"\\n", cartoonists[Selected_Person_Number].toon_name, cartoonists[Selected_Person_Number].toon_count);
             PlayerPrefs.SetString(string.Format("Person_{0:000}_history", Selected_Person_Number), cartoonists[Selected_Person_Number].history);
             cartoonists[Selected_Person_Number].Total_toon_count++;
             PlayerPrefs.SetInt(string.Format("Person_{0:000}_Total_toon_count", Selected_Person_Number), cartoonists[Selected_Person_Number].Total_toon_count);

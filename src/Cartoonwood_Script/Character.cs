@@ -76,10 +76,10 @@ public class Character : MonoBehaviour {
 	{
 		anim.SetTrigger ("Fin");
 		SoundManager.me.GetCoin ();
-		for (int i = 0; i < UnityEngine.Random.Range (2, 6); i++) {
+		for (int i = 0, n = UnityEngine.Random.Range (2, 6); i < n; i++) {
 			MakeCoin ();
 		}
-		for (int i = 0; i < UnityEngine.Random.Range (0, 4); i++) {
+		for (int i = 0, n = UnityEngine.Random.Range (0, 4); i < n; i++) {
 			MakeLike ();
 		}
 	}

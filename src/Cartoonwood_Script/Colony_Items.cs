@@ -176,7 +176,7 @@ public class Colony_Items : MonoBehaviour {
 								{
 									main_image.color = Color.gray;
 									Real_Lock.SetActive(false);
-									if(MainPublisher.me.Gold >= Price )
+									if(MainPublisher.me.Gold >= Price + 1)
 									{
 										Possible = true;
 										Possible_sprite.SetActive(true);
@@ -202,7 +202,7 @@ public class Colony_Items : MonoBehaviour {
 							{
 									main_image.color = Color.gray;
 									Real_Lock.SetActive(false);
-									if(MainPublisher.me.Gold >= Price )
+									if(MainPublisher.me.Gold >= Price + 1)
 									{
 										Possible = true;
 										Possible_sprite.SetActive(true);
@@ -268,7 +268,7 @@ public class Colony_Items : MonoBehaviour {
 
 								for(int i=0;i<MainPublisher.me.Person_Count;i++)
 								{
-									MainPublisher.me.cartoonists[i].history += string.Format(MainPublisher.me.cartoonists[i].toon_name+ " 1-{0} "+Localization.Get("Writing")+"\\n",MainPublisher.me.cartoonists[i].toon_count);
+									MainPublisher.me.cartoonists[i].history += string.Format("{0} 1-{1} "+Localization.Get("Writing")+"\\n",MainPublisher.me.cartoonists[i].toon_name,MainPublisher.me.cartoonists[i].toon_count);
 						
 									//지난 저작기록을 저장한다.
 									PlayerPrefs.SetString(string.Format("Person_{0:000}_history",i),MainPublisher.me.cartoonists[i].history); 

@@ -126,6 +126,7 @@ public class DB_Mode_Manager : MonoBehaviour {
 
 	public void DoubleBrushMode()
 	{
+		CancelInvoke("DBMode_Open");
 		switch(IxveRoData.DB_Mode)
 		{
 		case 0:

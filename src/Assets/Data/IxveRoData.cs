@@ -85,7 +85,7 @@ public static class IxveRoData{
      };
 
     public static float[] Honor_PerFigure = new float[] { 
-        1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 12, 12, 13, 14, 15, 16
+        1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16
      };
 
     public static float[] Advantage_PerNameTag = new float[] { 
@@ -354,7 +354,7 @@ public static class IxveRoData{
             PlayerPrefs.SetString("Crystal", PlayerPrefs.GetString("IAP_Crystal", "1"));
         if (PlayerPrefs.GetInt("Ending_Count", 0) > 0) {
             decimal NextScale = 10000;
-            for (int i = 0; i < PlayerPrefs.GetInt("Ending_Count"); i++) {
+            for (int i = 0; i < PlayerPrefs.GetInt("Ending_Count") && NextScale < 1E28M; i++) {
                 NextScale *= 10000;
             } 
             PlayerPrefs.SetString("Gold", (1 + NextScale).ToString());

@@ -165,7 +165,7 @@ public class Cartoonist : MonoBehaviour
 	{
 		label_Level.text = string.Format("LV.{0}", Level);
 		label_GetValue.text = IxveRoData.GToS(Get_value);
-		label_ToonName.text = string.Format(toon_name + " {0:N0}" + Localization.Get("writing"), toon_count);
+		label_ToonName.text = string.Format("{0} {1:N0}" + Localization.Get("writing"), toon_name, toon_count);
 		label_Upgrade_Price.text = IxveRoData.GToS(Upgrade_Price * MainPublisher.me.Upgrade_Discount);
 
 		MainPublisher.me.DPSUpdate();
@@ -263,13 +263,13 @@ public class Cartoonist : MonoBehaviour
 	{
 		time_now = 0;
 		toon_count += 1;
-		label_ToonName.text = string.Format(toon_name + " {0:N0}" + Localization.Get("writing"), toon_count);
+		label_ToonName.text = string.Format("{0} {1:N0}" + Localization.Get("writing"), toon_name, toon_count);
 		PlayerPrefs.SetString(string.Format("Person_{0:000}_toon_count", Cartoonist_Number), toon_count.ToString());
 		
 		Flash.SetActive(false);
 		Flash.SetActive(true);
 		
-		if (Random.Range(0, 150) > FullCri)
+		if (Random.Range(0, 150) >= FullCri)
 		{
 			MainPublisher.me.GetGold(Get_value);
 			MainPublisher.me.GetHonor((decimal)(PerHonor * MainPublisher.me.Double_Honor), true);
@@ -524,7 +524,8 @@ public class Cartoonist : MonoBehaviour
 		
 		
 		Upgrade_Price = CartoonistDB.UpgradePrice(Cartoonist_Number, Level);
-		Get_value = CartoonistDB.Value(Cartoonist_Number, Level);
+		Get_value = CartoonistDB.Value(Cartoonist_Number, Level) * (decimal)PerValue * MainPublisher.me.Double_Pay;
+		CriticlaCount();
 		coin_img.SetActive(true);
 		
 		
@@ -624,7 +625,8 @@ public class Cartoonist : MonoBehaviour
 		AlreadyUnlock();
         RealLock.SetActive(false);
 		Upgrade_Price = CartoonistDB.UpgradePrice(Cartoonist_Number, Level);
-		Get_value = CartoonistDB.Value(Cartoonist_Number, Level);
+		Get_value = CartoonistDB.Value(Cartoonist_Number, Level) * (decimal)PerValue * MainPublisher.me.Double_Pay;
+		CriticlaCount();
 		coin_img.SetActive(true);
 
 		TextUpdate();

@@ -178,7 +178,9 @@ public class Place : MonoBehaviour {
 				break;
 		case 1:
 			if (Item_Number == 0) {
+					MainPublisher.me.Personal_Item_Possible_Quantoty[Category_Number, 0]++;
 					Item_Number = 1;
+					MainPublisher.me.Personal_Item_Possible_Quantoty[Category_Number, 1]--;
 					Desk.sprite = GameData.me.Desk [Item_Number]; 
 					Desk.gameObject.SetActive (true);
 				} else {
