@@ -124,16 +124,17 @@ public class MiniGameTests : IDisposable
         Assert.Equal(1, PlayerPrefs.GetInt("Minigame_001"));
     }
 
-    // J32: the beer game counts down 3 s; each drink empties a quarter of the glass, an empty glass offers Clean,
-    // which refills it and counts one.
+    // J32: the beer game counts down 3 s, the glass untouched by drinks before it ends; each drink empties a quarter
+    // of the glass, an empty glass offers Clean, which refills it and counts one.
     [Fact]
     public void Beer_drinking_empties_and_clean_refills()
     {
         game.Run("scene Minigame_BeerDrink");
         var b = UnityEngine.Object.FindObjectOfType<Minigame_BeerDrink>();
         Assert.Equal("30.00", b.label_Timer.text);
-        game.Run("tap Minigame_BeerDrink GameStart", "wait 2.9");
-        Assert.False(b.Start_BTN.activeSelf || b.Playing);
+        game.Run("tap Minigame_BeerDrink", "tap Minigame_BeerDrink", "tap Minigame_BeerDrink GameStart", "wait 2.9", "tap Minigame_BeerDrink", "tap Minigame_BeerDrink");
+        Assert.False(b.Start_BTN.activeSelf || b.Playing || b.Clean_BTN.activeSelf);
+        Assert.Equal(b.hp_max, b.hp);
         game.Run("wait 0.1");
         Assert.True(b.Playing);
         game.Run("tap Minigame_BeerDrink", "tap Minigame_BeerDrink", "tap Minigame_BeerDrink");

@@ -31,6 +31,25 @@ public class SmallPartsTests : IDisposable
         Assert.Equal(Vector3.zero, ball.velocity);
     }
 
+    // J33: two fingers moving apart widen, moving together pinch, each by the change of their distance.
+    [Fact]
+    public void Two_fingers_apart_widen_and_together_pinch()
+    {
+        var touch = Get<SimpleTouch>("SimpleTouch");
+        var pinch = (touch.PinchManager = new GameObject("Pinch")).AddComponent<Pinch>();
+        game.Run("touch Ball_0 moved -20 0", "touch Ball_1 moved 20 0");
+        touch.DualTouchCheck();
+        game.Run("wait", "touch Ball_0 moved 3 0", "touch Ball_1 moved -3 0");
+        touch.DualTouchCheck();
+        Assert.Equal("Wide 40 Pinch 6 ", pinch.got);
+    }
+    public class Pinch : MonoBehaviour
+    {
+        public string got = "";
+        public void OnWide(float d) { got += "Wide " + d + " "; }
+        public void OnPinch(float d) { got += "Pinch " + d + " "; }
+    }
+
     // J34: a drag turns the object by the move across its quarter of the screen; the status label follows the touch.
     [Fact]
     public void Drag_rotates_and_shows_the_touch_status()

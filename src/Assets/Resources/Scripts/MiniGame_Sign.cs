@@ -102,6 +102,7 @@ public class MiniGame_Sign : MonoBehaviour {
 			if(limit_time <= 0)
 			{
 				End();
+				return;
 			}
 
 			if(Input.GetKeyDown (KeyCode.Space))

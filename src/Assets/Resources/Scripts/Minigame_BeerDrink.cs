@@ -47,13 +47,16 @@ public class Minigame_BeerDrink : MonoBehaviour {
 	{
 		label_Timer.text = "3";
 		yield return new WaitForSeconds (1);
+		label_Timer.text = "2";
 		yield return new WaitForSeconds (1);
+		label_Timer.text = "1";
 		yield return new WaitForSeconds (1);
 		Playing = true;
 	}
 
 	public void OnClick()
 	{
+		if (!Playing) return;
 		hp -= Player_Per;
 		Player_Glass.value = hp/hp_max;
 		if (hp <= 0)

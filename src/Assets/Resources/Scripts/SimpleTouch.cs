@@ -161,7 +161,7 @@ public class SimpleTouch : MonoBehaviour {
 			{
 				if ((Input.GetTouch(1).phase == TouchPhase.Moved))
 					{
-						distance_before = Vector2.Distance(Input.GetTouch(0).position+ Input.GetTouch(0).deltaPosition, Input.GetTouch(1).position +  Input.GetTouch(1).deltaPosition);
+						distance_before = Vector2.Distance(Input.GetTouch(0).position- Input.GetTouch(0).deltaPosition, Input.GetTouch(1).position -  Input.GetTouch(1).deltaPosition);
 						distance_now = Vector2.Distance(Input.GetTouch(0).position, Input.GetTouch(1).position);
 						if(distance_now > distance_before)
 						{
