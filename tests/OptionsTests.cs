@@ -1,7 +1,9 @@
 // J21–J24, J28 on the main scene: options and coupon codes, cloud save and load, the crystal shop, ads and
 // promotions, sharing with the storage permission.
 using System;
+using System.IO;
 using System.Linq;
+using System.Text;
 using UnityEngine;
 using Xunit;
 
@@ -120,6 +122,59 @@ public class OptionsTests : IDisposable
         Assert.DoesNotContain(lines, l => l.StartsWith("LoadLevel"));
         Assert.False(Opt.Waiting.activeSelf);
         Assert.Equal(gold, PlayerPrefs.GetString("Gold"));
+    }
+
+    // J22: a Google Play answer of an empty snapshot (no data saved) says so and stops waiting.
+    [Fact]
+    public void Cloud_load_of_an_empty_snapshot_says_no_data()
+    {
+        game.Named();
+        Directory.CreateDirectory(game.Prefs + ".snapshots");
+        File.WriteAllLines(game.Prefs + ".snapshots/Merged_Data_A.snapshot", new[] { "Merged_Data_A", "", "0", "" });
+        game.Run("tap MainPublisher Open_Option_Window", "tap window_Option Init", "tap window_Option OpenLoad", "tap window_Option CloudLoad", "wait 0.2");
+        Assert.True(Opt.No_Data.activeSelf && !Opt.Waiting.activeSelf);
+    }
+
+    // J22: cloud data one field short (an older version's) is refused whole: the local game stays, nothing waits.
+    [Fact]
+    public void Cloud_load_of_short_data_keeps_the_local_game()
+    {
+        game.Named();
+        game.Run("tap MainPublisher Open_Option_Window", "tap window_Option Init", "tap window_Option CloudSave", "wait 0.2", "tap window_Option Manner_Switch");
+        string f = game.Prefs + ".snapshots/Merged_Data_C.snapshot";
+        var l = File.ReadAllLines(f);
+        string c = Encoding.UTF8.GetString(Convert.FromBase64String(l[3]));
+        l[3] = Convert.ToBase64String(Encoding.UTF8.GetBytes(c.Remove(c.LastIndexOf('/'))));
+        File.WriteAllLines(f, l);
+        var lines = game.Run("tap window_Option OpenLoad", "tap window_Option CloudLoad", "wait 2.5");
+        Assert.DoesNotContain(lines, s => s.StartsWith("error") || s.StartsWith("LoadLevel"));
+        Assert.True(Opt.No_Data.activeSelf && !Opt.Waiting.activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("Manner"));
+    }
+
+    // J22: signed out while saving after the first snapshot, the next save writes all three.
+    [Fact]
+    public void Cloud_save_cut_off_saves_all_three_next_time()
+    {
+        game.Named();
+        game.Run("tap MainPublisher Open_Option_Window", "tap window_Option Init", "tap window_Option CloudSave");
+        GooglePlayConnection.instance.Disconnect();
+        game.Run("wait 0.2");
+        Assert.True(Opt.Login_forSave_Btn.activeSelf && !Opt.Waiting.activeSelf);
+        var lines = game.Run("tap window_Option Init", "tap window_Option CloudSave", "wait 0.2");
+        Assert.Equal(new[] { "A", "B", "C" }.Select(n => "Google Play: snapshot Merged_Data_" + n + " saved"), lines.Where(s => s.StartsWith("Google Play: snapshot")));
+    }
+
+    // J22: signed out while loading after the first snapshot, the next load reads all three in order.
+    [Fact]
+    public void Cloud_load_cut_off_loads_in_order_next_time()
+    {
+        game.Named();
+        game.Run("tap MainPublisher Open_Option_Window", "tap window_Option Init", "tap window_Option CloudSave", "wait 0.2", "tap window_Option CloudLoad");
+        GooglePlayConnection.instance.Disconnect();
+        Assert.Contains("Google Play: load Merged_Data_B: Not signed in", game.Run("wait 0.2"));
+        Assert.Contains("LoadLevel 00_Dalnenia_Title", game.Run("tap window_Option Init", "tap window_Option CloudLoad", "wait 2.5"));
+        Assert.Equal("Saga", PlayerPrefs.GetString("Person_000_toon_name"));
     }
 
     // J23: the crystal shop opens with the package offer and the first-purchase bonus; each purchase and the restore

@@ -69,6 +69,16 @@ public class SmallPartsTests : IDisposable
         Assert.Equal("Player Disconnected", label.text);
     }
 
+    // J35: signed out while saving after the first snapshot, the next save writes all three.
+    [Fact]
+    public void Saved_games_test_save_cut_off_saves_all_three_next_time()
+    {
+        game.Run("scene GoogleSavedGames_Test", "wait", "tap GoogleSavedGames_Test ConncetButtonPress", "wait", "type Save_A_Label a", "type Save_B_Label b",
+            "type Save_C_Label c", "tap GoogleSavedGames_Test Data_Merge", "tap GoogleSavedGames_Test ConncetButtonPress", "wait 0.2",
+            "tap GoogleSavedGames_Test ConncetButtonPress", "tap GoogleSavedGames_Test Data_Merge", "wait 0.2", "tap GoogleSavedGames_Test Merged_Data_Load", "wait 0.2");
+        Assert.Equal("abc", Get<UnityEngine.UI.Text>("LoadLabel").text);
+    }
+
     // J35: before signing in, loading fails and saving fails, leaving no snapshot.
     [Fact]
     public void Saved_games_test_needs_sign_in()

@@ -51,9 +51,10 @@ public class GoogleSavedGames : MonoBehaviour
         if (result.IsSucceeded)
         {
             Option_window.me.Wait_label.text = "22%";
-            if (System.Text.Encoding.UTF8.GetString(result.Snapshot.bytes) == null)
+            if (System.Text.Encoding.UTF8.GetString(result.Snapshot.bytes) == string.Empty)
             {
                 Debug.Log("You don't have any saved game!");
+                Data_Step = 0;
                 Option_window.me.No_Data.SetActive(true);
                 Option_window.me.Waiting.SetActive(false);
             }
@@ -85,6 +86,7 @@ public class GoogleSavedGames : MonoBehaviour
         }
         else
         {
+            Data_Step = 0;
             Option_window.me.Waiting.SetActive(false);
             Option_window.me.Login_forLoad_Btn.SetActive(true);
             Option_window.me.Login_forSave_Btn.SetActive(true);
@@ -124,6 +126,7 @@ public class GoogleSavedGames : MonoBehaviour
         }
         else
         {
+            Data_Save_Step = 0;
             Option_window.me.Waiting.SetActive(false);
             Option_window.me.Login_forLoad_Btn.SetActive(true);
             Option_window.me.Login_forSave_Btn.SetActive(true);
@@ -204,8 +207,8 @@ public class GoogleSavedGames : MonoBehaviour
         // CPU_save
         for (int i = 0; i < IxveRoData.ALLPlayerCount; i++)
         {
-            Merged_SaveDate_B += string.Format("/{0}", PlayerPrefs.GetString(string.Format("Person_{0:000}_toon_name", i))); 
-            Merged_SaveDate_B += string.Format("/{0}", PlayerPrefs.GetString(string.Format("Person_{0:000}_history", i)));
+            Merged_SaveDate_B += string.Format("/{0}", PlayerPrefs.GetString(string.Format("Person_{0:000}_toon_name", i)).Replace("%", "%25").Replace("/", "%2F")); 
+            Merged_SaveDate_B += string.Format("/{0}", PlayerPrefs.GetString(string.Format("Person_{0:000}_history", i)).Replace("%", "%25").Replace("/", "%2F"));
        
         }
 
@@ -309,6 +312,14 @@ public class GoogleSavedGames : MonoBehaviour
         Debug.Log("Start to load game!");
         ParseNumber = 1;
         Debug.Log("ParseNumber : " + ParseNumber);
+        if (Merged_SaveDate_A_Parts.Length < 22 + IxveRoData.ALLPlayerCount * 10 || Merged_SaveDate_B_Parts.Length < 1 + IxveRoData.ALLPlayerCount * 2
+            || Merged_SaveDate_C_Parts.Length < 105 + MainPublisher.me.Furniture_Have_Quantoty.Length + MainPublisher.me.Furniture_Wall_Have_Quantoty.Length
+            + MainPublisher.me.AM.Arch.Length * 3 + MainPublisher.me.Place.Length * 2 + MainPublisher.me.Colony_Company.Length + MainPublisher.me.Colony_Country.Length)
+        {
+            Option_window.me.No_Data.SetActive(true);
+            Option_window.me.Waiting.SetActive(false);
+            yield break;
+        }
         PlayerPrefs.SetInt("BGM", int.Parse(Merged_SaveDate_A_Parts[ParseNumber]));
         ParseNumber++;
         PlayerPrefs.SetInt("Sound", int.Parse(Merged_SaveDate_A_Parts[ParseNumber]));
@@ -392,9 +403,9 @@ public class GoogleSavedGames : MonoBehaviour
 
         for (int i = 0; i < IxveRoData.ALLPlayerCount; i++)
         {
-            PlayerPrefs.SetString(string.Format("Person_{0:000}_toon_name", i), Merged_SaveDate_B_Parts[ParseNumber_B]);
+            PlayerPrefs.SetString(string.Format("Person_{0:000}_toon_name", i), Merged_SaveDate_B_Parts[ParseNumber_B].Replace("%2F", "/").Replace("%25", "%"));
             ParseNumber_B++;
-            PlayerPrefs.SetString(string.Format("Person_{0:000}_history", i), Merged_SaveDate_B_Parts[ParseNumber_B]);
+            PlayerPrefs.SetString(string.Format("Person_{0:000}_history", i), Merged_SaveDate_B_Parts[ParseNumber_B].Replace("%2F", "/").Replace("%25", "%"));
             ParseNumber_B++;
         }
 

@@ -111,6 +111,10 @@ public class GoogleSavedGames_Test : MonoBehaviour {
                 Data_Step = 0;
             }
         }
+        else
+        {
+            Data_Step = 0;
+        }
         SA_StatusBar.text = "Games Loaded: " + result.Message;
     }
     private void ActionGameSaveResult(GP_SpanshotLoadResult result)
@@ -142,6 +146,7 @@ public class GoogleSavedGames_Test : MonoBehaviour {
         }
         else
         {
+            Data_Save_Step = 0;
             SA_StatusBar.text = "Games Save Failed";
         }
 
@@ -191,6 +196,7 @@ public class GoogleSavedGames_Test : MonoBehaviour {
     {
         int width = Screen.width;
         int height = Screen.height;
+        Destroy(Screenshot);
         Screenshot = new Texture2D(width, height, TextureFormat.RGB24, false);
         Screenshot.ReadPixels(new Rect(0, 0, width, height), 0, 0);
         Screenshot.Apply();
