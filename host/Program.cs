@@ -36,7 +36,7 @@ public static class Host
             {
                 var fields = t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
                 foreach (var f in fields)
-                    if (!f.IsLiteral && !f.IsInitOnly && !fields.Any(r => r.IsInitOnly)) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+                    if (!f.IsLiteral && !fields.Any(r => r.IsInitOnly)) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
                 if (t.TypeInitializer != null && !fields.Any(f => f.IsInitOnly)) Rerun(t.TypeInitializer);
             }
         Engine.Print = print;
