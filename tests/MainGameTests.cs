@@ -1,4 +1,4 @@
-// J5–J16: the main game scene "03_Play" as the host builds it, played through the host's commands.
+// The main game scene "03_Play" as the host builds it, played through the host's commands.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -24,7 +24,7 @@ public class MainGameTests : IDisposable
         game.Run(then);
     }
 
-    // J5: a tap on a desk while playing adds 10 HP and 0.2 s of work; the 100th tap (under 1,500 likes) turns to
+    // A tap on a desk while playing adds 10 HP and 0.2 s of work; the 100th tap (under 1,500 likes) turns to
     // the cartoon tab; full HP opens the fever event.
     [Fact]
     public void Taps_fill_hp_speed_up_work_and_open_the_fever_event()
@@ -43,7 +43,7 @@ public class MainGameTests : IDisposable
         Assert.Equal(GameState.Event, MP.GS);
     }
 
-    // J6: each episode pays the cartoonist's value in gold and its likes, with labels and coins; the idle chat comes
+    // Each episode pays the cartoonist's value in gold and its likes, with labels and coins; the idle chat comes
     // every 2 s. A critical pays five times as much and a crystal; at a critical chance of 0 none comes.
     [Fact]
     public void Episodes_pay_gold_and_likes_and_criticals_five_times()
@@ -74,7 +74,7 @@ public class MainGameTests : IDisposable
         Assert.Equal(crits + 1, MP.Crystal);
     }
 
-    // J7: the opening story names the first cartoonist, who sits at the first desk; the next one's story comes
+    // The opening story names the first cartoonist, who sits at the first desk; the next one's story comes
     // when likes pass 40 and leads through his locked card to naming him; he sits at the next free desk and tells
     // his own story, whose end opens its link.
     [Fact]
@@ -107,7 +107,7 @@ public class MainGameTests : IDisposable
         Assert.False(TalkingWindow.me.gameObject.activeSelf);
     }
 
-    // J7: with all four desks taken, hiring opens the place-needed popup and changes nothing; after the next office
+    // With all four desks taken, hiring opens the place-needed popup and changes nothing; after the next office
     // the locked card hires him at its new desk.
     [Fact]
     public void Hiring_with_no_free_desk_waits_for_a_bigger_office()
@@ -126,7 +126,7 @@ public class MainGameTests : IDisposable
         Assert.Equal(4, MP.Place[4].Object_Number);
     }
 
-    // J8: holding the upgrade button upgrades at once and then faster and faster while gold lasts: level 1 to 11
+    // Holding the upgrade button upgrades at once and then faster and faster while gold lasts: level 1 to 11
     // costs 100+110+140+...+4,900, the next one 7,250; then gold is short and it warns.
     [Fact]
     public void Holding_upgrade_spends_gold_level_by_level()
@@ -192,7 +192,7 @@ public class MainGameTests : IDisposable
         Assert.True(MP.popup_Warning_MaxLevel.activeSelf);
     }
 
-    // J9: a new series is refused under 999 episodes; at 999 the cartoonist starts over at level 1 with his level in
+    // A new series is refused under 999 episodes; at 999 the cartoonist starts over at level 1 with his level in
     // crystals, the series in his history and a new title "... II", earning 2² times and costing 2³ times as much.
     [Fact]
     public void New_series_after_999_episodes_restarts_for_crystals()
@@ -218,7 +218,7 @@ public class MainGameTests : IDisposable
         Assert.Equal("800", First.label_Upgrade_Price.text);
     }
 
-    // J9: a title with braces shows as typed on the card, in the new-series popup and in the history.
+    // A title with braces shows as typed on the card, in the new-series popup and in the history.
     [Fact]
     public void Titles_with_braces_show_as_typed()
     {
@@ -252,7 +252,7 @@ public class MainGameTests : IDisposable
         Assert.Equal("Cartoon_Default_000" + numeral, MP.default_name.value);
     }
 
-    // J10: a bought PC goes to the cartoonist whose desk is tapped (his tap speed 0.2 -> 1; the next one costs
+    // A bought PC goes to the cartoonist whose desk is tapped (his tap speed 0.2 -> 1; the next one costs
     // twice as much); the item's popup lists who uses it, and taking it back restores the basic PC.
     [Fact]
     public void Personal_item_bought_given_and_taken_back()
@@ -325,7 +325,7 @@ public class MainGameTests : IDisposable
         Assert.Equal(1, First.PC_Number);
     }
 
-    // J11: the next office adds two desks and a wall, bought once (the one after it only later); the scroll buttons
+    // The next office adds two desks and a wall, bought once (the one after it only later); the scroll buttons
     // move the floor; a cartoonist moved to a new desk and turned right stays there in the save.
     [Fact]
     public void Office_grows_scrolls_and_a_cartoonist_moves_and_turns()
@@ -411,7 +411,7 @@ public class MainGameTests : IDisposable
         Assert.Equal(2, First.toon_count);
     }
 
-    // J12: past 77,777 likes and with the gold, the first company is bought (label, save) and raises the level cap
+    // Past 77,777 likes and with the gold, the first company is bought (label, save) and raises the level cap
     // to 200; buying it again only warns.
     [Fact]
     public void Company_bought_with_likes_and_gold_raises_the_cap()
@@ -482,7 +482,7 @@ public class MainGameTests : IDisposable
         Assert.Equal(CartoonistDB.Value(1, 1) * 2, MP.cartoonists[1].Get_value);
     }
 
-    // J12: the last country ends the game: the ending count and each cartoonist's history are saved, and the ending
+    // The last country ends the game: the ending count and each cartoonist's history are saved, and the ending
     // scene loads 1.5 s later.
     [Fact]
     public void Last_country_leads_to_the_ending()
@@ -498,7 +498,7 @@ public class MainGameTests : IDisposable
         Assert.Contains("LoadLevel Ending", game.Run("wait 0.2"));
     }
 
-    // J13: the food truck sells a fever for crystals (10 a cartoonist for the first food); the result window tells
+    // The food truck sells a fever for crystals (10 a cartoonist for the first food); the result window tells
     // its 10 s and its end starts it; in fever the truck does not open but warns.
     [Fact]
     public void Food_truck_sells_a_fever_for_crystals()
@@ -541,7 +541,7 @@ public class MainGameTests : IDisposable
         Assert.Equal(10, MP.Crystal);
     }
 
-    // J14: full HP ends (the event missed) in a 5 s fever: work speed +22, the timer in place of HP, until it runs out.
+    // Full HP ends (the event missed) in a 5 s fever: work speed +22, the timer in place of HP, until it runs out.
     [Fact]
     public void Fever_speeds_work_until_its_timer_runs_out()
     {
@@ -563,7 +563,7 @@ public class MainGameTests : IDisposable
         Assert.Equal("0", MP.DPS_label.text);
     }
 
-    // J14: a saved fever shows its button with the seconds; using it starts a double fever (work speed +100) that
+    // A saved fever shows its button with the seconds; using it starts a double fever (work speed +100) that
     // long and clears the save; another one is refused while in fever.
     [Fact]
     public void Saved_fever_is_a_double_fever_later()
@@ -584,7 +584,7 @@ public class MainGameTests : IDisposable
         Assert.Equal(0f, MP.WorkSpeed);
     }
 
-    // J15: full HP opens the fever event; it counts down 10 s and ends by itself into its result, which closes by
+    // Full HP opens the fever event; it counts down 10 s and ends by itself into its result, which closes by
     // itself 10 s later into the fever. Events over 20 open the sale popup, whose item is bought in place, and
     // start the idle-chat count anew.
     [Fact]
@@ -615,7 +615,7 @@ public class MainGameTests : IDisposable
         Assert.Equal(1, MP.Personal_Item_Have_Quantoty[item.Category_Number, item.Item_Number]);
     }
 
-    // J15: every 90th idle chat (2 s each) starts a random event, but only over 1,200 likes.
+    // Every 90th idle chat (2 s each) starts a random event, but only over 1,200 likes.
     [Fact]
     public void Every_90th_idle_chat_starts_an_event_over_1200_likes()
     {
@@ -637,7 +637,7 @@ public class MainGameTests : IDisposable
     // The event popup of full HP, open (its result window then set up anew by the commands given).
     void OpenEvent(params string[] then) { game.Run("tap MainPublisher EventStart 0"); game.Run(then); }
 
-    // J16: result windows as public calls: Setting(true, 13) tells and End pays 100,000 gold (x10 for each three
+    // Result windows as public calls: Setting(true, 13) tells and End pays 100,000 gold (x10 for each three
     // cartoonists); Setting(false, 5) takes 5% of the gold; Setting(true, 20) tells and pays 3% more likes;
     // Action_result_Setting(3, 1) gives 13 to 20 crystals.
     [Fact]

@@ -1,4 +1,4 @@
-// J30–J32: the signing mini-game and the clicker and beer prototypes.
+// The signing mini-game and the clicker and beer prototypes.
 using System;
 using UnityEngine;
 using Xunit;
@@ -19,7 +19,7 @@ public class MiniGameTests : IDisposable
         return signed;
     }
 
-    // J30: 3-2-1, then taps (touch) and Space sign fans; time out shows the final screen with the score and the
+    // 3-2-1, then taps (touch) and Space sign fans; time out shows the final screen with the score and the
     // best score, saved.
     [Fact]
     public void Signing_game_counts_down_scores_and_ends()
@@ -41,7 +41,7 @@ public class MiniGameTests : IDisposable
         Assert.Equal(Sign.final_score, PlayerPrefs.GetInt("Minigame_000"));
     }
 
-    // J30: a rude fan signed (Space or tap) costs a point and stays; sent off with Up (key or flick) gains one;
+    // A rude fan signed (Space or tap) costs a point and stays; sent off with Up (key or flick) gains one;
     // Up at a normal fan does nothing.
     [Fact]
     public void Signing_a_rude_fan_costs_and_sending_him_off_gains()
@@ -66,7 +66,7 @@ public class MiniGameTests : IDisposable
         Assert.NotSame(rude, Sign.SP[0]);
     }
 
-    // J30: the best score is kept until beaten: a lower score leaves it and hides the new-record mark.
+    // The best score is kept until beaten: a lower score leaves it and hides the new-record mark.
     [Fact]
     public void Signing_best_score_is_kept_until_beaten()
     {
@@ -84,7 +84,7 @@ public class MiniGameTests : IDisposable
         Assert.Equal(score, PlayerPrefs.GetInt("Minigame_000"));
     }
 
-    // J30: at the final screen both replays offer themselves once; ReplayByCrystal gives 10 s, ReplayByAD 5 s, each
+    // At the final screen both replays offer themselves once; ReplayByCrystal gives 10 s, ReplayByAD 5 s, each
     // after a new 3-2-1 keeping the score; after a replay neither is offered again.
     [Theory]
     [InlineData("ReplayByCrystal", 10)]
@@ -104,7 +104,7 @@ public class MiniGameTests : IDisposable
         Assert.False(Sign.CrystalReplay_btn.activeSelf || Sign.AD_Replay_btn.activeSelf);
     }
 
-    // J31: the clicker counts down 3 s, every 10 clicks fill the gauge and score a point; 30 s later it ends with the
+    // The clicker counts down 3 s, every 10 clicks fill the gauge and score a point; 30 s later it ends with the
     // best score saved.
     [Fact]
     public void Clicker_fills_the_gauge_and_scores_until_time_out()
@@ -124,7 +124,7 @@ public class MiniGameTests : IDisposable
         Assert.Equal(1, PlayerPrefs.GetInt("Minigame_001"));
     }
 
-    // J32: the beer game counts down 3 s, the glass untouched by drinks before it ends; each drink empties a quarter
+    // The beer game counts down 3 s, the glass untouched by drinks before it ends; each drink empties a quarter
     // of the glass, an empty glass offers Clean, which refills it and counts one.
     [Fact]
     public void Beer_drinking_empties_and_clean_refills()

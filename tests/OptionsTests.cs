@@ -1,4 +1,4 @@
-// J21–J24, J28 on the main scene: options and coupon codes, cloud save and load, the crystal shop, ads and
+// On the main scene: options and coupon codes, cloud save and load, the crystal shop, ads and
 // promotions, sharing with the storage permission.
 using System;
 using System.IO;
@@ -15,7 +15,7 @@ public class OptionsTests : IDisposable
     static MainPublisher MP { get { return MainPublisher.me; } }
     static Option_window Opt { get { return Option_window.me; } }
 
-    // J21: the four switches flip and are saved (BGM and sound set the channels' volumes, kept over a restart);
+    // The four switches flip and are saved (BGM and sound set the channels' volumes, kept over a restart);
     // the tips library's TutoFin gives 9,990,000 gold once; the credits link.
     [Fact]
     public void Options_switch_and_save_then_tips_gift_once()
@@ -43,7 +43,7 @@ public class OptionsTests : IDisposable
         Assert.True(SoundManager.me.CH[9].volume == 0 && SoundManager.me.CH[8].volume == 0);
     }
 
-    // J21, ChdeCheck: a valid code pays once (99,990,000 gold and a 5 s double fever) and is marked used; used again it
+    // ChdeCheck: a valid code pays once (99,990,000 gold and a 5 s double fever) and is marked used; used again it
     // says so; an unknown code and a wrong restore code ("00…") say no such code and pay nothing; an expired one
     // says it is old; a food code opens its free food.
     [Fact]
@@ -76,7 +76,7 @@ public class OptionsTests : IDisposable
         Assert.Equal(1, MP.Popup_count);
     }
 
-    // J22: signed in, the save writes three snapshots; after a change, the load writes them back into PlayerPrefs and
+    // Signed in, the save writes three snapshots; after a change, the load writes them back into PlayerPrefs and
     // goes to the title; the next start plays the saved game.
     [Fact]
     public void Cloud_save_then_load_restores_the_game()
@@ -102,7 +102,7 @@ public class OptionsTests : IDisposable
         Assert.Equal("Saga", MP.cartoonists[0].toon_name);
     }
 
-    // J22: signed out, the save and load windows offer sign-in (Init signs in and offers them); a load with nothing
+    // Signed out, the save and load windows offer sign-in (Init signs in and offers them); a load with nothing
     // saved stops waiting and changes nothing.
     [Fact]
     public void Cloud_sign_in_first_and_nothing_to_load()
@@ -124,7 +124,7 @@ public class OptionsTests : IDisposable
         Assert.Equal(gold, PlayerPrefs.GetString("Gold"));
     }
 
-    // J22: a Google Play answer of an empty snapshot (no data saved) says so and stops waiting.
+    // A Google Play answer of an empty snapshot (no data saved) says so and stops waiting.
     [Fact]
     public void Cloud_load_of_an_empty_snapshot_says_no_data()
     {
@@ -135,7 +135,7 @@ public class OptionsTests : IDisposable
         Assert.True(Opt.No_Data.activeSelf && !Opt.Waiting.activeSelf);
     }
 
-    // J22: cloud data one field short (an older version's) is refused whole: the local game stays, nothing waits.
+    // Cloud data one field short (an older version's) is refused whole: the local game stays, nothing waits.
     [Fact]
     public void Cloud_load_of_short_data_keeps_the_local_game()
     {
@@ -152,7 +152,7 @@ public class OptionsTests : IDisposable
         Assert.Equal(1, PlayerPrefs.GetInt("Manner"));
     }
 
-    // J22: signed out while saving after the first snapshot, the next save writes all three.
+    // Signed out while saving after the first snapshot, the next save writes all three.
     [Fact]
     public void Cloud_save_cut_off_saves_all_three_next_time()
     {
@@ -165,7 +165,7 @@ public class OptionsTests : IDisposable
         Assert.Equal(new[] { "A", "B", "C" }.Select(n => "Google Play: snapshot Merged_Data_" + n + " saved"), lines.Where(s => s.StartsWith("Google Play: snapshot")));
     }
 
-    // J22: signed out while loading after the first snapshot, the next load reads all three in order.
+    // Signed out while loading after the first snapshot, the next load reads all three in order.
     [Fact]
     public void Cloud_load_cut_off_loads_in_order_next_time()
     {
@@ -177,7 +177,7 @@ public class OptionsTests : IDisposable
         Assert.Equal("Saga", PlayerPrefs.GetString("Person_000_toon_name"));
     }
 
-    // J23: the crystal shop opens with the package offer and the first-purchase bonus; each purchase and the restore
+    // The crystal shop opens with the package offer and the first-purchase bonus; each purchase and the restore
     // answer unpaid and grant nothing.
     [Fact]
     public void Crystal_shop_purchases_stay_unpaid()
@@ -194,7 +194,7 @@ public class OptionsTests : IDisposable
         Assert.Equal("", PlayerPrefs.GetString("IAP_Crystal"));
     }
 
-    // J28: sharing first asks for the storage permission; once granted, both shares send a screenshot.
+    // Sharing first asks for the storage permission; once granted, both shares send a screenshot.
     [Fact]
     public void Share_asks_for_storage_permission_first()
     {
@@ -207,7 +207,7 @@ public class OptionsTests : IDisposable
             game.Run("tap MainPublisher ShareToFB", "tap MainPublisher ShareToTwitter").Where(l => l.StartsWith("Share")));
     }
 
-    // J24: a never-paying player gets the bottom banner and the cross-promo popup at start; its checks, coupon and
+    // A never-paying player gets the bottom banner and the cross-promo popup at start; its checks, coupon and
     // downloads open their links, each download or final check paying 9,990,000 gold; the survey link; a video ad is
     // ready and shows.
     [Fact]
@@ -240,7 +240,7 @@ public class OptionsTests : IDisposable
         Assert.Equal(new[] { "Ad: Unity video ad shown" }, game.Run("tap VideoAD ShowAD"));
     }
 
-    // J24: while the player never paid, each start from the third play and every 7th tab change (the scene's opening
+    // While the player never paid, each start from the third play and every 7th tab change (the scene's opening
     // tab counts) show a full-screen ad; once crystals count as paid (the ending achievement), tab changes show none.
     [Fact]
     public void Full_screen_ads_only_for_players_who_never_paid()
@@ -262,7 +262,7 @@ public class OptionsTests : IDisposable
         Assert.Equal(0, ads(14));
     }
 
-    // J21: after an ending the options offer the ending again (loaded 1.5 s later); the reset asks first, then wipes
+    // After an ending the options offer the ending again (loaded 1.5 s later); the reset asks first, then wipes
     // the save (names, hires, tutorial; gold back to 5,001) and goes to the title.
     [Fact]
     public void Options_offer_the_ending_again_and_reset_all_data()

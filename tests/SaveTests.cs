@@ -1,4 +1,4 @@
-// J25–J27 on the main scene: the offline reward, the back key and the popup stack, saving and restarting.
+// On the main scene: the offline reward, the back key and the popup stack, saving and restarting.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -20,7 +20,7 @@ public class SaveTests : IDisposable
         game.Run("wait");
     }
 
-    // J27: each change is saved at once; each minute TenSecSave stamps the clock and counts a minute of play (and the
+    // Each change is saved at once; each minute TenSecSave stamps the clock and counts a minute of play (and the
     // 60-minute achievement); quitting pauses, which schedules three notifications; a restart restores the game.
     [Fact]
     public void Saved_each_minute_and_restored_on_restart()
@@ -45,7 +45,7 @@ public class SaveTests : IDisposable
         Assert.Equal(0, MP.Place[0].Object_Number);
     }
 
-    // J25: back two hours later, the long-time window offers 120 minutes of gold at the current rate, or the
+    // Back two hours later, the long-time window offers 120 minutes of gold at the current rate, or the
     // likes of two hours for each cartoonist; taking the gold closes it.
     [Fact]
     public void Offline_reward_after_two_hours_pays_gold()
@@ -61,7 +61,7 @@ public class SaveTests : IDisposable
         Assert.Equal(0, MP.Popup_count);
     }
 
-    // J25: under an hour away offers nothing; a longer absence counts a day at most, its likes whole hours for each
+    // Under an hour away offers nothing; a longer absence counts a day at most, its likes whole hours for each
     // cartoonist; taking the likes leaves the gold; the window restamps the clock, so the next start offers nothing.
     [Fact]
     public void Offline_reward_likes_capped_at_a_day_and_none_under_an_hour()
@@ -80,7 +80,7 @@ public class SaveTests : IDisposable
         Assert.False(MP.LongTime_Window.activeSelf);
     }
 
-    // J26: popups stack and the back key closes the top one first; with none open it opens the quit popup (and
+    // Popups stack and the back key closes the top one first; with none open it opens the quit popup (and
     // closes it again); PopupAllClose shuts them all and play goes on.
     [Fact]
     public void Back_key_closes_popups_in_order_then_asks_to_quit()
@@ -105,7 +105,7 @@ public class SaveTests : IDisposable
         Assert.Equal((0, GameState.Play), (MP.Popup_count, MP.GS));
     }
 
-    // J26: the back key ends what is on top instead: naming (accepts the default title), the eraser, giving an item,
+    // The back key ends what is on top instead: naming (accepts the default title), the eraser, giving an item,
     // a running event (to its result, which the next press ends), the locked cartoonist's card (closing everything).
     [Fact]
     public void Back_key_ends_naming_modes_events_and_cards()
@@ -132,7 +132,7 @@ public class SaveTests : IDisposable
         Assert.Equal((0, GameState.Play), (MP.Popup_count, MP.GS));
     }
 
-    // J26: ClicktoTitle fades out and quits 1.5 s later, once.
+    // ClicktoTitle fades out and quits 1.5 s later, once.
     [Fact]
     public void Click_to_title_fades_then_quits()
     {

@@ -1,4 +1,4 @@
-// J33–J36: touch input, drag to rotate, the saved-games test screen and the small parts.
+// Touch input, drag to rotate, the saved-games test screen and the small parts.
 using System;
 using System.IO;
 using System.Linq;
@@ -12,7 +12,7 @@ public class SmallPartsTests : IDisposable
 
     static T Get<T>(string path) where T : Component { return Host.Find(path).GetComponent<T>(); }
 
-    // J33: SimpleTouch sends a tap, a release, a second tap within 0.1 s as a double tap, a second of holding as a
+    // SimpleTouch sends a tap, a release, a second tap within 0.1 s as a double tap, a second of holding as a
     // press, a move as a flick (pushing the ball, no release after it) and a second finger on the same ball as a
     // two-finger tap (stopping it).
     [Fact]
@@ -31,7 +31,7 @@ public class SmallPartsTests : IDisposable
         Assert.Equal(Vector3.zero, ball.velocity);
     }
 
-    // J33: two fingers moving apart widen, moving together pinch, each by the change of their distance.
+    // Two fingers moving apart widen, moving together pinch, each by the change of their distance.
     [Fact]
     public void Two_fingers_apart_widen_and_together_pinch()
     {
@@ -50,7 +50,7 @@ public class SmallPartsTests : IDisposable
         public void OnPinch(float d) { got += "Pinch " + d + " "; }
     }
 
-    // J34: a drag turns the object by the move across its quarter of the screen; the status label follows the touch.
+    // A drag turns the object by the move across its quarter of the screen; the status label follows the touch.
     [Fact]
     public void Drag_rotates_and_shows_the_touch_status()
     {
@@ -65,7 +65,7 @@ public class SmallPartsTests : IDisposable
         Assert.Contains("GUI = Touch Status : Idle", game.Run("show"));
     }
 
-    // J35: signed in, the three texts are saved as three snapshots and loaded back in order; saved again, each
+    // Signed in, the three texts are saved as three snapshots and loaded back in order; saved again, each
     // conflict keeps the newer of the two snapshots; signing out shows it.
     [Fact]
     public void Saved_games_test_saves_and_loads_three_snapshots()
@@ -88,7 +88,7 @@ public class SmallPartsTests : IDisposable
         Assert.Equal("Player Disconnected", label.text);
     }
 
-    // J35: signed out while saving after the first snapshot, the next save writes all three.
+    // Signed out while saving after the first snapshot, the next save writes all three.
     [Fact]
     public void Saved_games_test_save_cut_off_saves_all_three_next_time()
     {
@@ -98,7 +98,7 @@ public class SmallPartsTests : IDisposable
         Assert.Equal("abc", Get<UnityEngine.UI.Text>("LoadLabel").text);
     }
 
-    // J35: before signing in, loading fails and saving fails, leaving no snapshot.
+    // Before signing in, loading fails and saving fails, leaving no snapshot.
     [Fact]
     public void Saved_games_test_needs_sign_in()
     {
@@ -110,7 +110,7 @@ public class SmallPartsTests : IDisposable
         Assert.False(Directory.Exists(game.Prefs + ".snapshots"));
     }
 
-    // J36: the follower keeps its distance, the snapped object sits on the grid, both sort by y; a coin fallen off
+    // The follower keeps its distance, the snapped object sits on the grid, both sort by y; a coin fallen off
     // the screen hides; each pop-up of a cartoonist replays its tween when shown again; StringCutter, SplitTest and
     // NeedHonorWindow.
     [Fact]
@@ -152,7 +152,7 @@ public class SmallPartsTests : IDisposable
         Assert.Equal(string.Format("Honoris{0:N0}Needs", IxveRoData.Colony_NeedHonor[0, 0]), Get<UILabel>("NeedCount_label").text);
     }
 
-    // J36: one SoundManager lives across scenes; the saved mute choices silence the nine effect channels and the
+    // One SoundManager lives across scenes; the saved mute choices silence the nine effect channels and the
     // music from the loading screen on; 10x speed doubles every pitch; the ending's music plays even when muted.
     [Fact]
     public void Sound_manager_keeps_channels_and_mute()

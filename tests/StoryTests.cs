@@ -1,4 +1,4 @@
-// J17–J20, J29 on the main scene: achievements, tutorial and story, tabs and locks, double-brush mode, debug calls.
+// On the main scene: achievements, tutorial and story, tabs and locks, double-brush mode, debug calls.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -21,7 +21,7 @@ public class StoryTests : IDisposable
         game.Restart("03_Play");
     }
 
-    // J17: the first desk and the first hire finish two achievements (reported, counted); a claim pays once.
+    // The first desk and the first hire finish two achievements (reported, counted); a claim pays once.
     [Fact]
     public void Achievements_count_and_pay_once()
     {
@@ -40,7 +40,7 @@ public class StoryTests : IDisposable
             game.Run("tap Archievements GoArch", "tap Archievements GoLeaderBoard"));
     }
 
-    // J17: besides crystals, a claim pays gold, likes or an item by the reward's type (Arch 4, the first desk: a figure,
+    // Besides crystals, a claim pays gold, likes or an item by the reward's type (Arch 4, the first desk: a figure,
     // saved and counted towards the first figure's achievement); an unfinished one (Arch 9, 30 crystals) pays nothing.
     [Fact]
     public void Achievement_claims_pay_each_reward_type()
@@ -58,7 +58,7 @@ public class StoryTests : IDisposable
         Assert.Equal(0, Arch_DB.Fin_Get[9]);
     }
 
-    // J18: the first likes start the first tutorial story; Next goes to its second step, Before back to the first; its
+    // The first likes start the first tutorial story; Next goes to its second step, Before back to the first; its
     // end unlocks the personal tab, pays 20,000 gold and opens the PC list; the step is saved and play goes on.
     [Fact]
     public void Tutorial_step_unlocks_a_tab_and_gives_gold()
@@ -88,7 +88,7 @@ public class StoryTests : IDisposable
         Assert.Equal(GameState.Play, MP.GS);
     }
 
-    // J18, HonorCheck: over 41 likes the second hire's story is told once, its end opening that cartoonist's card; a
+    // HonorCheck: over 41 likes the second hire's story is told once, its end opening that cartoonist's card; a
     // tutorial step starts once likes pass its mark (2,222 for step 7), the package offer at 3,500, the review prompt
     // at 8,500, 22,000 and 150,000 (each once, never during a fever, never after the review was given).
     [Fact]
@@ -134,7 +134,7 @@ public class StoryTests : IDisposable
         Assert.False(MP.ReviewWindow.activeSelf);
     }
 
-    // J19, J29: a locked tab opens the HonorLock popup with its own words and stays shut; AllUnlock opens every
+    // A locked tab opens the HonorLock popup with its own words and stays shut; AllUnlock opens every
     // locked tab; main tabs show their window (the cartoonists' stays, moved aside), category tabs their list.
     [Fact]
     public void Locked_tabs_ask_for_likes_until_all_unlocked()
@@ -163,7 +163,7 @@ public class StoryTests : IDisposable
         Assert.False(MP.Lock_window.gameObject.activeSelf);
     }
 
-    // J29: TimeChange toggles 10x and back; Cheat fills gold and crystals to their caps and likes to theirs.
+    // TimeChange toggles 10x and back; Cheat fills gold and crystals to their caps and likes to theirs.
     [Fact]
     public void Debug_time_change_and_cheat()
     {
@@ -178,7 +178,7 @@ public class StoryTests : IDisposable
         Assert.Equal("9999999999999999999999999999", PlayerPrefs.GetString("Gold"));
     }
 
-    // J20: the double-brush window offers the free sample; using it speeds work up by 20 for 10 game minutes; then the
+    // The double-brush window offers the free sample; using it speeds work up by 20 for 10 game minutes; then the
     // window opens again, the sample waiting out its cool-down of 10 minutes on the clock.
     [Fact]
     public void Double_brush_sample_then_cool_down()
@@ -206,7 +206,7 @@ public class StoryTests : IDisposable
         Assert.False(db.Seconds_label.transform.parent.gameObject.activeSelf);
     }
 
-    // J20: the sample ended by hand, the bought mode switched on stays on when the sample's ten minutes run out.
+    // The sample ended by hand, the bought mode switched on stays on when the sample's ten minutes run out.
     [Fact]
     public void Double_brush_bought_after_the_sample_stays_on()
     {
@@ -220,7 +220,7 @@ public class StoryTests : IDisposable
         Assert.Equal(speed + 20, MP.WorkSpeed);
     }
 
-    // J18: a start shows the last item of the saved story; a saved number past the stories shows none, and the start
+    // A start shows the last item of the saved story; a saved number past the stories shows none, and the start
     // goes on (the banner).
     [Fact]
     public void Start_shows_the_saved_storys_last_item()
@@ -233,7 +233,7 @@ public class StoryTests : IDisposable
         Assert.Contains("Ad: banner shown at the bottom", game.Run("wait"));
     }
 
-    // J20: buying takes 999 crystals (too few: the crystal shop opens, nothing spent); bought, the mode switches on and
+    // Buying takes 999 crystals (too few: the crystal shop opens, nothing spent); bought, the mode switches on and
     // off by its level (+20 at level 1, +40 after the 9,999-crystal upgrade to level 2).
     [Fact]
     public void Double_brush_buy_upgrade_and_switch()
@@ -266,7 +266,7 @@ public class StoryTests : IDisposable
         Assert.Equal(2, IxveRoData.DB_Mode);
     }
 
-    // J18: the late tutorial steps end in their calls: step 13 opens the last locked tab and the review prompt, step 14
+    // The late tutorial steps end in their calls: step 13 opens the last locked tab and the review prompt, step 14
     // the quest tab and a download link, step 15 the colony's company list and another link.
     [Fact]
     public void Late_tutorial_steps_open_tabs_review_and_links()

@@ -1,4 +1,4 @@
-// J1–J4: the splash, the title (Lobby), the loading screen and the ending, as the start joins them.
+// The splash, the title (Lobby), the loading screen and the ending, as the start joins them.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -10,7 +10,7 @@ public class TitleTests : IDisposable
     readonly Game game = new Game();
     public void Dispose() { game.Dispose(); }
 
-    // J1: with no Korean or Japanese system language the splash picks English, then opens the title after 2.5 s.
+    // With no Korean or Japanese system language the splash picks English, then opens the title after 2.5 s.
     [Fact]
     public void Splash_picks_English_and_opens_the_title()
     {
@@ -21,7 +21,7 @@ public class TitleTests : IDisposable
         Assert.NotNull(Lobby.me);
     }
 
-    // J1, J2, J3, J4: the system language picks the prologue each way reaches: the title's ClicktoAgain,
+    // The system language picks the prologue each way reaches: the title's ClicktoAgain,
     // the first play's loading screen and the ending's Reset.
     [Theory]
     [InlineData("ja-JP", 1, "Japanese", "Prolouge_JP")]
@@ -39,7 +39,7 @@ public class TitleTests : IDisposable
         Assert.Contains(load, game.Run("scene Ending", "tap FinalEndding Reset", "wait 1.1"));
     }
 
-    // J2: the title's cartoonists get random furniture and finish episodes (coins); the shares; ClicktoGO fades out and
+    // The title's cartoonists get random furniture and finish episodes (coins); the shares; ClicktoGO fades out and
     // loads the loading screen 1.1 s later.
     [Fact]
     public void Title_plays_its_cartoonists_and_goes_to_loading()
@@ -58,7 +58,7 @@ public class TitleTests : IDisposable
         Assert.Contains("LoadLevel 02_Loading_to_Play", game.Run("wait 0.2"));
     }
 
-    // J2: Escape opens the quit panel and stops time, NoQuit resumes; QUIT schedules three notifications and quits.
+    // Escape opens the quit panel and stops time, NoQuit resumes; QUIT schedules three notifications and quits.
     // The prologue has no quit panel: Escape leaves time running.
     [Fact]
     public void Title_quit_panel_stops_time_and_quits()
@@ -83,7 +83,7 @@ public class TitleTests : IDisposable
         Assert.Equal(1, Time.timeScale);
     }
 
-    // J2: SpeedChange toggles 10x and back with its buttons; ClicktoAgain replays the prologue and blocks ClicktoGO.
+    // SpeedChange toggles 10x and back with its buttons; ClicktoAgain replays the prologue and blocks ClicktoGO.
     [Fact]
     public void Title_speed_toggles_and_again_replays_the_prologue()
     {
@@ -98,7 +98,7 @@ public class TitleTests : IDisposable
         Assert.DoesNotContain("LoadLevel 02_Loading_to_Play", lines);
     }
 
-    // J3: the first play opens the prologue (PlayCount saved as 1), whose start fades the loading screen out and
+    // The first play opens the prologue (PlayCount saved as 1), whose start fades the loading screen out and
     // removes it 2 s later; a later start of the loading screen asks for the main scene.
     [Fact]
     public void Loading_opens_the_prologue_first_then_the_main_scene()
@@ -116,7 +116,7 @@ public class TitleTests : IDisposable
         Assert.Contains("LoadLevelAdditiveAsync 03_Play", game.Run("wait 0.2"));
     }
 
-    // J4: the ending lists each cartoonist's history (or GetFail), the play time in whole hours and minutes, reports it
+    // The ending lists each cartoonist's history (or GetFail), the play time in whole hours and minutes, reports it
     // as the score; ClicktoTitle goes to the title after 1 s.
     [Fact]
     public void Ending_shows_histories_and_play_time_then_title()
@@ -133,7 +133,7 @@ public class TitleTests : IDisposable
         Assert.Contains("LoadLevel Title", game.Run("wait 0.2"));
     }
 
-    // J4: Open_End and Escape both toggle the popup, stopping and resuming time; once leaving, Escape does nothing.
+    // Open_End and Escape both toggle the popup, stopping and resuming time; once leaving, Escape does nothing.
     [Fact]
     public void Ending_popup_toggles_time_until_leaving()
     {
@@ -151,7 +151,7 @@ public class TitleTests : IDisposable
         Assert.Equal(1, Time.timeScale);
     }
 
-    // J4: Reset wipes the save for a new game; after an ending, the gold starts 10^4 times higher per ending (up to
+    // Reset wipes the save for a new game; after an ending, the gold starts 10^4 times higher per ending (up to
     // 10^28, from the sixth on) and the double-brush mode stays bought.
     [Theory]
     [InlineData(0, "5001", 0)]
