@@ -282,7 +282,7 @@ public class Interior_Items : MonoBehaviour {
 
     public void Update()
     {
-        if (MainPublisher.me.GS == 0)
+        if (MainPublisher.me.GS == GameState.Play)
         {
             Possible_Check();
         }

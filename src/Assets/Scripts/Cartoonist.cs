@@ -28,10 +28,10 @@ public class Cartoonist : MonoBehaviour
 	public UILocalize label_cartoonist_name_key;
 	public UILocalize label_Unlock;
 
-	public UnityEngine.GameObject Lock_BG;
-	public UnityEngine.GameObject Possible_sprite;
-    public UnityEngine.GameObject Flash;
-    public UnityEngine.GameObject RealLock;
+	public GameObject Lock_BG;
+	public GameObject Possible_sprite;
+    public GameObject Flash;
+    public GameObject RealLock;
     public UILabel RealLock_label;
 	int time_int;							// 정수로 만들어 사용함.
 	int hour,minute, second;
@@ -86,7 +86,7 @@ public class Cartoonist : MonoBehaviour
 			needHonor = 0;
 
 			// 다음 화가가 열려있지 않다면 -> 다음 화가를 열어준다.
-			if (Cartoonist_Number < 29)
+			if (Cartoonist_Number < IxveRoData.ALLPlayerCount - 1)
 			{
 				if (!MainPublisher.me.cartoonists[Cartoonist_Number + 1].Unlock_Before)
 				{

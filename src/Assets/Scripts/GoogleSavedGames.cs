@@ -97,21 +97,21 @@ public class GoogleSavedGames : MonoBehaviour
     }
     void ActionGameSaveResult(GP_SpanshotLoadResult result)
     {
-        GooglePlaySavedGamesManager.ActionGameSaveResult -= new System.Action<GP_SpanshotLoadResult>(ActionGameSaveResult);
+        GooglePlaySavedGamesManager.ActionGameSaveResult -= ActionGameSaveResult;
 
         if (result.IsSucceeded)
         {
             if (Data_Save_Step == 0)
             {
                 Option_window.me.Wait_label.text = "43%";
-                GooglePlaySavedGamesManager.ActionGameSaveResult += new System.Action<GP_SpanshotLoadResult>(ActionGameSaveResult);
+                GooglePlaySavedGamesManager.ActionGameSaveResult += ActionGameSaveResult;
                 Data_Save_Step = 1;
                 GooglePlaySavedGamesManager.instance.CreateNewSnapshot("Merged_Data_B", description, Screenshot, Encoding.UTF8.GetBytes(Merged_SaveDate_B), TotalPlayedTime);
             }
             else if (Data_Save_Step == 1)
             {
                 Option_window.me.Wait_label.text = "86%";
-                GooglePlaySavedGamesManager.ActionGameSaveResult += new System.Action<GP_SpanshotLoadResult>(ActionGameSaveResult);
+                GooglePlaySavedGamesManager.ActionGameSaveResult += ActionGameSaveResult;
                 Data_Save_Step = 2;
                 GooglePlaySavedGamesManager.instance.CreateNewSnapshot("Merged_Data_C", description, Screenshot, Encoding.UTF8.GetBytes(Merged_SaveDate_C), TotalPlayedTime);
             }
