@@ -310,9 +310,9 @@ public class MainPublisher : MonoBehaviour {
 
     public int TestINT = 1;
 
-    public void OnApplicationPause(bool A)
+    public void OnApplicationPause(bool pauseStatus)
     {
-		if (A) 
+		if (pauseStatus) 
 		{
             UM_Notifications.me.CancelAll();
             UM_Notifications.me.Noti(Localization.Get(string.Format("Push_{0:000}", UnityEngine.Random.Range(0,10))), 36000);
@@ -3344,15 +3344,15 @@ public class MainPublisher : MonoBehaviour {
 
     public void OpenLongTimeWIndow()
     {
-        int xi = AD_timer.GetRemainCount_Sec(0,9) /60;
+        int minutes = AD_timer.GetRemainCount_Sec(0,9) /60;
 
-        if(xi > 1440)
+        if(minutes > 1440)
         {
-            xi = 1440;
+            minutes = 1440;
         }
         AD_timer.Save(0, 9);
-        Ps_Gold = xi * GetDPS();
-        Ps_Like = xi / 60 * Person_Count;
+        Ps_Gold = minutes * GetDPS();
+        Ps_Like = minutes / 60 * Person_Count;
         LongTime_Gold.text = IxveRoData.GToS(Ps_Gold, 30);
         LongTime_Like.text = IxveRoData.HonorToString(Ps_Like, 30);
         Popup(LongTime_Window, true);
