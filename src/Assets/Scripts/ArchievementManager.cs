@@ -42,18 +42,18 @@ public class ArchievementManager : MonoBehaviour
 
 	public void LabelUpdate ()
 	{
-		float i = 0;
+		float finished = 0;
 		float Archcount = Arch.Length;
-		for (int j = 0; (float)j < Archcount; j++) {
+		for (int j = 0; j < Archcount; j++) {
 			if (Arch_DB.Fin [j] == 1)
-				i++;
+				finished++;
 		}
 
-		All_per_label.text = string.Format ("{0:N1}%", i * 100f / Archcount);
+		All_per_label.text = string.Format ("{0:N1}%", finished * 100f / Archcount);
 
-		All_count_label.text = string.Format ("{0}/{1}", i, Archcount);
+		All_count_label.text = string.Format ("{0}/{1}", finished, Archcount);
 
-		All_slider.value = i / Archcount;
+		All_slider.value = finished / Archcount;
 	}
 
 	public void Arch_Get (int CategoryNumber)

@@ -17,7 +17,7 @@ public class FinalEndding : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		SoundManager.me.BGM_Endinging (true);
-		for (int i = 0; i < 30; i++) {
+		for (int i = 0; i < IxveRoData.ALLPlayerCount; i++) {
 			Histroys[i].text = "[ffde43]" + Localization.Get ("Cartoonist_name_" + string.Format("{0:000}",i)) + "[-]"+"\n";
 			
 			if(PlayerPrefs.GetString ("Person_" + string.Format("{0:000}",i) + "_history",string.Empty) != string.Empty)
@@ -82,7 +82,7 @@ public class FinalEndding : MonoBehaviour {
 	}
 	public void Reset(){
 
-		for(int i=0;i<30;i++)
+		for(int i=0;i<IxveRoData.ALLPlayerCount;i++)
 		{
 			for(int j=0;j<1000;j++)
 			{

@@ -11,13 +11,13 @@ public class ForPressing : MonoBehaviour
     {
         nowPress = true;
         cartoonist.Ungrade();
-        base.InvokeRepeating("Pressing", 0.1f, 0.1f);
+        InvokeRepeating("Pressing", 0.1f, 0.1f);
     }
 
     public void Release()
     {
         need_time = 0.5f;
-        base.CancelInvoke("Pressing");
+        CancelInvoke("Pressing");
         nowPress = false;
     }
 
