@@ -36,15 +36,15 @@ public class Lobby : MonoBehaviour
 
 		if(GameData.me != null)
 			{
-				int a = UnityEngine.Random.Range(0, GameData.me.Ground.Length);
-				int b = UnityEngine.Random.Range(0, GameData.me.Wall.Length);
+				int groundNumber = UnityEngine.Random.Range(0, GameData.me.Ground.Length);
+				int wallNumber = UnityEngine.Random.Range(0, GameData.me.Wall.Length);
 				for(int i =0; i< Places.Length; i++)
 				{
-					Places[i].sprite = GameData.me.Ground[a];
+					Places[i].sprite = GameData.me.Ground[groundNumber];
 				}
 				for(int i =0; i< Walls.Length; i++)
 				{
-					Walls[i].sprite = GameData.me.Wall[b];
+					Walls[i].sprite = GameData.me.Wall[wallNumber];
 				}
 			}
 		Time.timeScale = 1;

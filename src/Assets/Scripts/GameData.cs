@@ -43,26 +43,26 @@ public class GameData : MonoBehaviour
         else
             Destroy(gameObject);
     }
-    public static void Make_OBJ(GameObject A, Vector3 C)
+    public static void Make_OBJ(GameObject obj, Vector3 position)
     {
-        A.SetActive(false);
-       A.transform.position = new Vector3(C.x, C.y, -(C.y));
-        A.SetActive(true);
+        obj.SetActive(false);
+       obj.transform.position = new Vector3(position.x, position.y, -(position.y));
+        obj.SetActive(true);
     }
-    public static void Make_OBJ(GameObject[] A, ref int B, Vector3 C, bool Z_ignore)
+    public static void Make_OBJ(GameObject[] objs, ref int index, Vector3 position, bool Z_ignore)
     {
-        if (B >= A.Length)
-            B = 0;
+        if (index >= objs.Length)
+            index = 0;
 
-        A[B].SetActive(false);
+        objs[index].SetActive(false);
         if (Z_ignore == true)
-            A[B].transform.position = new Vector3(C.x, C.y, 0);
+            objs[index].transform.position = new Vector3(position.x, position.y, 0);
         else
-            A[B].transform.position = new Vector3(C.x, C.y, -C.y);
-        A[B].SetActive(true);
+            objs[index].transform.position = new Vector3(position.x, position.y, -position.y);
+        objs[index].SetActive(true);
 
-        B++;
-        if (B >= A.Length)
-            B = 0;
+        index++;
+        if (index >= objs.Length)
+            index = 0;
     }
 }
