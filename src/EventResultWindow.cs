@@ -574,13 +574,13 @@ public class EventResultWindow : MonoBehaviour {
 		result_Text.text = Localization.Get("Action_"+string.Format("{0:000}",EventNumber)+"_Result_Text_F_"+string.Format("{0:000}",Rank));
 		switch(EventNumber) {
 		case 0: 
-			float D = (MainPublisher.me.default_fiver_time+MainPublisher.me.Add_Fiver_Time)*MainPublisher.me.Double_Fiver*(100f+MainPublisher.me.Fiver_Per)/100f*(float)MainPublisher.me.FoodTimePer/100f;
+			float fiverTime = (MainPublisher.me.default_fiver_time+MainPublisher.me.Add_Fiver_Time)*MainPublisher.me.Double_Fiver*(100f+MainPublisher.me.Fiver_Per)/100f*MainPublisher.me.FoodTimePer/100f;
 			switch(Rank) {
 			case 1:
-				result_Text.text += string.Format("[ffde43]{0:N2}[-]",D)+Localization.Get("Action_"+string.Format("{0:000}",EventNumber)+"_Result_Text_B_"+string.Format("{0:000}",Rank));
+				result_Text.text += string.Format("[ffde43]{0:N2}[-]",fiverTime)+Localization.Get("Action_"+string.Format("{0:000}",EventNumber)+"_Result_Text_B_"+string.Format("{0:000}",Rank));
 				break;
 			case 2:
-				result_Text.text += string.Format("[ffde43]{0:N2}[-]",D*2)+Localization.Get("Action_"+string.Format("{0:000}",EventNumber)+"_Result_Text_B_"+string.Format("{0:000}",Rank));
+				result_Text.text += string.Format("[ffde43]{0:N2}[-]",fiverTime*2)+Localization.Get("Action_"+string.Format("{0:000}",EventNumber)+"_Result_Text_B_"+string.Format("{0:000}",Rank));
 				break;
 			case 3:
 				result_Text.text += string.Format("[ffde43]{0}[-]{1}",IxveRoData.GToS(MainPublisher.me.GetDPS()*10000,30),Localization.Get("Action_"+string.Format("{0:000}",EventNumber)+"_Result_Text_B_"+string.Format("{0:000}",Rank)));
@@ -590,11 +590,11 @@ public class EventResultWindow : MonoBehaviour {
 				break;
 			case 5:
 					result_Text.text += string.Format("[ffde43]{0}[-]{1}\n",IxveRoData.GToS(MainPublisher.me.GetDPS()*10000,30),Localization.Get("Action_000_Result_Text_B_099"))+
-										string.Format("[ffde43]{0:N2}[-]",D)+Localization.Get("Action_"+string.Format("{0:000}",EventNumber)+"_Result_Text_B_"+string.Format("{0:000}",Rank));
+										string.Format("[ffde43]{0:N2}[-]",fiverTime)+Localization.Get("Action_"+string.Format("{0:000}",EventNumber)+"_Result_Text_B_"+string.Format("{0:000}",Rank));
 				break;
 			case 6:
 					result_Text.text += string.Format("[ffde43]{0}[-]{1}\n",IxveRoData.GToS(MainPublisher.me.GetDPS()*100000,30),Localization.Get("Action_000_Result_Text_B_099"))+
-										string.Format("[ffde43]{0:N2}[-]",D*2)+Localization.Get("Action_"+string.Format("{0:000}",EventNumber)+"_Result_Text_B_"+string.Format("{0:000}",Rank));
+										string.Format("[ffde43]{0:N2}[-]",fiverTime*2)+Localization.Get("Action_"+string.Format("{0:000}",EventNumber)+"_Result_Text_B_"+string.Format("{0:000}",Rank));
 				break;
 			}
 			break;
