@@ -11,15 +11,15 @@ public class EventPopup : MonoBehaviour {
 	public int Event_time;
 	public bool Pause;
 	int Number;
-	float A;
+	float second_left;
 
 	public void Update () {
 
 		if (Pause) return;
 
-		A = A - Time.deltaTime;
-		if(A < 0f) {
-			A = 1f;
+		second_left = second_left - Time.deltaTime;
+		if(second_left < 0f) {
+			second_left = 1f;
 			Event_time--;
 			time_label.text = string.Format("{0:N0}",Event_time);
 			if(Event_time == 0) EventEnd ();
@@ -50,7 +50,7 @@ public class EventPopup : MonoBehaviour {
 		title_label.text = Localization.Get("Event_"+string.Format("{0:000}",EventNumber)+"_Title");
 		text_label.text = Localization.Get("Event_"+string.Format("{0:000}",EventNumber)+"_Text");
 
-		A = 1f;
+		second_left = 1f;
 		Event_time = 10;
 		time_label.text = string.Format("{0:N0}",Event_time);
 	}

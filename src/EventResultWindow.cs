@@ -12,16 +12,16 @@ public class EventResultWindow : MonoBehaviour {
 	bool Event_or_Action;
 	int Number;
 	int Rank;
-	float A;
+	float second_left;
 	decimal Imsi;
 
 	public void Update () {
 
-		A = A - Time.deltaTime;
-		time_bar.fillAmount = A;
+		second_left = second_left - Time.deltaTime;
+		time_bar.fillAmount = second_left;
 
-		if(A < 0f) {
-			A = 1f;
+		if(second_left < 0f) {
+			second_left = 1f;
 			Event_time--;
 			time_label.text = string.Format("{0:N0}",Event_time);
 			if(Event_time == 0) End ();
@@ -218,7 +218,7 @@ public class EventResultWindow : MonoBehaviour {
 			}
 
 		}
-		A = 1f;
+		second_left = 1f;
 		Event_time = 10;
 		time_label.text = string.Format("{0:N0}",Event_time);
 
@@ -759,7 +759,7 @@ public class EventResultWindow : MonoBehaviour {
 			result_Text.text += string.Format("[ffde43]{0:N0}[-]{1}",MainPublisher.me.Event_value,Localization.Get("Action_"+string.Format("{0:000}",EventNumber)+"_Result_Text_B_"+string.Format("{0:000}",MainPublisher.me.Event_value_INT)));
 			break;
 		}
-		A = 1f;
+		second_left = 1f;
 		Event_time = 5;
 		time_label.text = string.Format("{0:N0}",Event_time);
 		
