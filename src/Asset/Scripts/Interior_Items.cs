@@ -103,16 +103,16 @@ public class Interior_Items : MonoBehaviour {
                 {
                     for (int i = 0; i < MainPublisher.me.Furniture_Have_Quantoty[Item_Number - 100]; i++)
                     {
-                        if (Price < new decimal(-159383552, 46653770, 5421, false, 0))
+                        if (Price < 1E23M)
                         {
                             Price = Price * 100;
                         }
                         else{
-                            Price =  new decimal(1862270976, 576075123, 542046876, false, 0);
+                            Price =  9.999E27M;
                         }
-                        if (Price > new decimal(1862270976, 576075123, 542046876, false, 0))
+                        if (Price > 9.999E27M)
                         {
-                            Price = new decimal(1862270976, 576075123, 542046876, false, 0);
+                            Price = 9.999E27M;
                             break;
                         }
                     }
@@ -123,17 +123,17 @@ public class Interior_Items : MonoBehaviour {
                 {
                     for (int i = 0; i < MainPublisher.me.Furniture_Wall_Have_Quantoty[Item_Number - 100]; i++)
                     {
-                        if (Price < new decimal(-159383552, 46653770, 5421, false, 0))
+                        if (Price < 1E23M)
                         {
                             Price = Price * 100;
                         }
                         else
                         {
-                            Price = new decimal(1862270976, 576075123, 542046876, false, 0);
+                            Price = 9.999E27M;
                         }
-                        if (Price > new decimal(1862270976, 576075123, 542046876, false, 0))
+                        if (Price > 9.999E27M)
                         {
-                            Price = new decimal(1862270976, 576075123, 542046876, false, 0);
+                            Price = 9.999E27M;
                             break;
                         }
                     }
