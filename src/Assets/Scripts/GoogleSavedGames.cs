@@ -31,12 +31,12 @@ public class GoogleSavedGames : MonoBehaviour
     {
         if (instance)
         {
-            DestroyImmediate(base.gameObject);
+            DestroyImmediate(gameObject);
         }
         else
         {
             instance = this;
-            DontDestroyOnLoad(base.gameObject);
+            DontDestroyOnLoad(gameObject);
         }
     }
     // Use this for initialization
