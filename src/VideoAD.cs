@@ -28,7 +28,7 @@ public class VideoAD : MonoBehaviour {
         else
         {
             ADNumber = 0;
-            return false;     // 1은 유니티, 2는 AdLovin, 0은 ADNull
+            return false;     // 1은 유니티, 2는 AppLovin, 0은 ADNull
         }
     }
     public void ShowAD()
